@@ -1,0 +1,10 @@
+using System.Data;
+
+using valvolor;
+
+internal sealed partial class SheetSelector
+{
+    private DataClass plugin;
+    private DataTable table;
+    private string seriePV;
+}
