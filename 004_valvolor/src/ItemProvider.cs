@@ -1,0 +1,80 @@
+using System.Data;
+using System.Windows.Forms;
+
+/// <summary>
+/// Hands the records to the item picker and keeps the user's choice
+/// </summary>
+internal sealed class ItemProvider
+{
+    /// <summary>
+    /// Host data instance
+    /// </summary>
+
+    private valvolor.DataClass PluginInstance;
+
+    /// <summary>
+    /// The records: key, date and description at positions 1, 2 and 3
+    /// </summary>
+
+    private DataTable Records;
+
+    /// <summary>
+    /// The chosen key, empty for all records
+    /// </summary>
+
+    private string ChosenKey = string.Empty;
+
+    /// <summary>
+    /// Initializes a new object (constructor)
+    /// </summary>
+
+    public ItemProvider(valvolor.DataClass Instance, DataTable Table)
+    {
+        this.PluginInstance = Instance;
+        this.Records = Table;
+    }
+
+    /// <summary>
+    /// Shows the item picker; true after OK
+    /// </summary>
+
+    public bool SimulateSuccess()
+    {
+        using (ItemPickerForm Picker = new ItemPickerForm())
+        {
+            Picker.ItemSource(this);
+            return Picker.ShowDialog() == DialogResult.OK;
+        }
+    }
+
+    /// <summary>
+    /// Gets the chosen key, empty for all records
+    /// </summary>
+
+    public string RecordsetFileName()
+    {
+        return ChosenKey;
+    }
+
+    /// <summary>
+    /// Gets the rows for the grid, with the key, date and description under the grid's names
+    /// </summary>
+
+    public DataTable fc()
+    {
+        DataTable bTmpReturn = Records.Copy();
+        bTmpReturn.Columns[1].ColumnName = "Titel";
+        bTmpReturn.Columns[2].ColumnName = "Datum";
+        bTmpReturn.Columns[3].ColumnName = "Ortsname";
+        return bTmpReturn;
+    }
+
+    /// <summary>
+    /// Sets the chosen key
+    /// </summary>
+
+    public void ch(string value)
+    {
+        ChosenKey = value;
+    }
+}
