@@ -5,6 +5,7 @@ using FlexCel.Core;
 using FlexCel.XlsAdapter;
 using System.Data;
 using System.Reflection;
+using PluginBase;
 
 namespace valvolor
 {
@@ -84,6 +85,7 @@ namespace valvolor
             catch (Exception e)
             {
                 ErrorMessage = "Nem sikerült a fájl replikálása: " + e.Message;
+                return Result;
             }
             File.SetAttributes(FileBackup, FileAttributes.Normal);
 
@@ -141,7 +143,7 @@ namespace valvolor
             DataRow drData;
             do
             {
-                TAJ = XlsHelper.getCell(xlsFile, i, 3);
+                TAJ = CellReader.GetCell(xlsFile, i, 3);
                 if (string.IsNullOrEmpty(TAJ.Trim()))
                 {
                     ErrorMessage = string.Format("Üres TAJ szam! (Guid)", new object[] { });
@@ -151,12 +153,12 @@ namespace valvolor
                 if (oDataTable.Select(string.Format("TAJ = '{0}'",TAJ.Replace("'", "''"))).Length < 1) {
                     drData = oDataTable.NewRow();
 			        drData["Guid"] = Guid.NewGuid();
-                    drData["TAJ"] = XlsHelper.getCell(xlsFile, i, 3);
-                    try { drData["ExamDate"] = Convert.ToDateTime(XlsHelper.getCell(xlsFile, i, 2));}
+                    drData["TAJ"] = CellReader.GetCell(xlsFile, i, 3);
+                    try { drData["ExamDate"] = Convert.ToDateTime(CellReader.GetCell(xlsFile, i, 2));}
                     catch { }
-                    drData["Number"] = XlsHelper.getCell(xlsFile, i, 7);                     
-                    drData["NameAndDesc"] = XlsHelper.getCell(xlsFile, i, 16);
-                    drData["Diag"] = XlsHelper.getCell(xlsFile, i, 22);                    
+                    drData["Number"] = CellReader.GetCell(xlsFile, i, 7);                     
+                    drData["NameAndDesc"] = CellReader.GetCell(xlsFile, i, 16);
+                    drData["Diag"] = CellReader.GetCell(xlsFile, i, 22);                    
                     oDataTable.Rows.Add(drData);
                 }
                 i++;                
@@ -169,14 +171,14 @@ namespace valvolor
             }
 
             //Duplikalódó ajanlatok kitörlése                        
-            DataClassDupliSzures olDupliSzures = new DataClassDupliSzures(this, oDataTable);
-            if (!olDupliSzures.Duplikatumtorles())
+            ItemProvider olDupliSzures = new ItemProvider(this, oDataTable);
+            if (!olDupliSzures.SimulateSuccess())
             {
                 ErrorMessage = "Duplikalódó ajanlatok kitörlése sikertelen!";
                 return Result;
             }
             //Törlési lista lekérése
-            newFileName = olDupliSzures.listToremove();
+            newFileName = olDupliSzures.RecordsetFileName();
             Result = true;
 
             return Result;
@@ -194,16 +196,16 @@ namespace valvolor
                 kitorles = false;
                 if (!string.IsNullOrEmpty(newFileName))
                 {
-                    if (XlsHelper.getCell(xlsFile, sor, oszlopAzonosito) != newFileName)
+                    if (CellReader.GetCell(xlsFile, sor, oszlopAzonosito) != newFileName)
                     {
                         kitorles = true;
                     }
                 }
                 if (!kitorles)
                 {
-                    if (string.IsNullOrEmpty(XlsHelper.getCell(xlsFile, sor, 18)) && frmSettings.IsReplaceBlankDiagnosis())
+                    if (string.IsNullOrEmpty(CellReader.GetCell(xlsFile, sor, 18)) && frmSettings.IsReplaceBlankDiagnosis())
                     {
-                        xlsFile.SetCellValue(sor, 18, XlsHelper.getCell(xlsFile, sor, 9));                        
+                        xlsFile.SetCellValue(sor, 18, CellReader.GetCell(xlsFile, sor, 9));                        
                     }
                     if (!javitas(xlsFile, sor, frmSettings))
                     {                        
@@ -231,12 +233,12 @@ namespace valvolor
         {
             Boolean Result = false;
             //Lab-k kiszurese            
-            if (frmSettings.IsReplaceLabs() && !kiszural(XlsHelper.getCell(xlsFile, sor, 10), frmSettings.GetLabsDesc(), frmSettings.IsLabsContains(), frmSettings.IsLabsDelete()))
+            if (frmSettings.IsReplaceLabs() && !kiszural(CellReader.GetCell(xlsFile, sor, 10), frmSettings.GetLabsDesc(), frmSettings.IsLabsContains(), frmSettings.IsLabsDelete()))
             {
                 return Result;
             }
             //Eljarasok kiszurese
-            if (frmSettings.IsReplaceProcedures() && !kiszural(XlsHelper.getCell(xlsFile, sor, 18), frmSettings.GetProceduresDesc(), frmSettings.IsProceduresContains(), frmSettings.IsProceduresDelete()))
+            if (frmSettings.IsReplaceProcedures() && !kiszural(CellReader.GetCell(xlsFile, sor, 18), frmSettings.GetProceduresDesc(), frmSettings.IsProceduresContains(), frmSettings.IsProceduresDelete()))
             {
                 return Result;
             }
@@ -293,7 +295,7 @@ namespace valvolor
                     string xText = string.Empty;
                     try
                     {
-                        xText = XlsHelper.getCell(xlsFile, iRow, ii);
+                        xText = CellReader.GetCell(xlsFile, iRow, ii);
                         if (xText.Trim().ToLower() == sText.Trim().ToLower())
                         {
                             Result = ii;
