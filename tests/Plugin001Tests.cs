@@ -1,0 +1,162 @@
+using System.IO;
+using System.Linq;
+using System.Security;
+using System.Windows.Forms;
+using PluginBase;
+using Xunit;
+
+public class Plugin001Tests
+{
+    private readonly IPluginBase plugin = TestHost.Load("001_valvolor");
+    private readonly string dir = TestHost.TempDir();
+
+    // One '|' row: date in column 2, key in 3, fallback diagnosis in 9, lab in 10, procedure in 18.
+    private static string Row(string key, string lab, string procedure, string fallback = "")
+    {
+        string[] cells = Enumerable.Repeat("x", 22).ToArray();
+        cells[1] = "2026-01-02";
+        cells[2] = key;
+        cells[8] = fallback;
+        cells[9] = lab;
+        cells[17] = procedure;
+        return string.Join("|", cells);
+    }
+
+    private static string Settings(string lines)
+    {
+        return "<import><SETTING><All>" + SecurityElement.Escape(lines) + "</All></SETTING></import>";
+    }
+
+    // Imports the rows; the picker is confirmed for all rows, or for the row whose key is pick.
+    private bool Import(string settings, out string[][] output, string pick, params string[] rows)
+    {
+        string fileName = Path.Combine(dir, "in.txt");
+        File.WriteAllLines(fileName, rows);
+        plugin.ProgramSettings = "<program><SETTING><SETTINGPATH>" + dir + "</SETTINGPATH></SETTING></program>";
+        bool result = TestHost.Answer(form =>
+        {
+            if (pick == null)
+            {
+                TestHost.Find<CheckBox>(form, "WoTSStatus").Checked = true;
+            }
+            else
+            {
+                DataGridView grid = TestHost.Find<DataGridView>(form, "WoTSDG");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Titel"].Value == pick).Cells[0];
+            }
+            TestHost.Click(form, "OkButton");
+        }, () => plugin.DoWork(ref fileName, settings));
+        output = result ? File.ReadAllLines(fileName).Select(l => l.Split(';')).ToArray() : null;
+        return result;
+    }
+
+    [Fact]
+    public void Identity()
+    {
+        Assert.Equal("x_lorvora", plugin.PluginName);
+        Assert.Equal("1.0.0.0", plugin.PluginVersion);
+        Assert.Equal("1.0.0", plugin.PluginHumanVersion);
+    }
+
+    [Fact]
+    public void SettingsOkSavesAndCancelKeeps()
+    {
+        string settings = string.Empty;
+        Assert.True(TestHost.Answer(form =>
+        {
+            TestHost.Find<CheckBox>(form, "cbReplaceLabs").Checked = true;
+            TestHost.Find<TextBox>(form, "textBoxLabsDiagName").Text = "alt;ast";
+            TestHost.Find<CheckBox>(form, "cbTextBoxDuplicatesProcedures").Checked = true;
+            TestHost.Click(form, "btnOk");
+        }, () => plugin.ShowSettings(ref settings)));
+        Assert.Contains("REPLACELABS:true\n", settings);
+        Assert.Contains("LABSDIAGNAME:alt;ast\n", settings);
+        Assert.Contains("TEXTBOXDUPLICATESPROCEDURES:true\n", settings);
+        Assert.Contains("REPLACEPROCEDURES:false\n", settings);
+
+        string saved = settings;
+        bool shown = false;
+        Assert.False(TestHost.Answer(form =>
+        {
+            shown = TestHost.Find<CheckBox>(form, "cbReplaceLabs").Checked && TestHost.Find<TextBox>(form, "textBoxLabsDiagName").Text == "alt;ast";
+            TestHost.Find<CheckBox>(form, "cbReplaceLabs").Checked = false;
+            TestHost.Click(form, "btnCancel");
+        }, () => plugin.ShowSettings(ref settings)));
+        Assert.True(shown);
+        Assert.Equal(saved, settings);
+    }
+
+    [Fact]
+    public void ImportKeepsTheChosenKeysRows()
+    {
+        string[] keys = null;
+        string fileName = Path.Combine(dir, "in.txt");
+        File.WriteAllLines(fileName, new[] { Row("111", "alt", "p"), Row("222", "ast", "p"), Row("111", "crp", "p") });
+        plugin.ProgramSettings = "<program><SETTING><SETTINGPATH>" + dir + "</SETTINGPATH></SETTING></program>";
+        Assert.True(TestHost.Answer(form =>
+        {
+            DataGridView grid = TestHost.Find<DataGridView>(form, "WoTSDG");
+            keys = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Titel"].Value).ToArray();
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            TestHost.Click(form, "OkButton");
+        }, () => plugin.DoWork(ref fileName, Settings(""))));
+        Assert.Equal(new[] { "111", "222" }, keys);
+        Assert.StartsWith(dir, fileName);
+        string[][] output = File.ReadAllLines(fileName).Select(l => l.Split(';')).ToArray();
+        Assert.Equal(new[] { "alt", "crp" }, output.Select(r => r[9]));
+    }
+
+    [Fact]
+    public void ImportOfAllRows()
+    {
+        string[][] output;
+        Assert.True(Import(Settings(""), out output, null, Row("111", "alt", "p"), Row("222", "ast", "p")));
+        Assert.Equal(new[] { "111", "222" }, output.Select(r => r[2]));
+    }
+
+    [Fact]
+    public void LabsFilterContainsExactAndExclude()
+    {
+        string[] rows = { Row("1", "ALT high", "p"), Row("1", "alt", "p"), Row("1", "crp", "p") };
+        string[][] output;
+        Assert.True(Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt\nDUPLICATELABS:true"), out output, null, rows));
+        Assert.Equal(new[] { "ALT high", "alt" }, output.Select(r => r[9]));
+        Assert.True(Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt;crp\nDUPLICATELABS:false"), out output, null, rows));
+        Assert.Equal(new[] { "alt", "crp" }, output.Select(r => r[9]));
+        Assert.True(Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt\nDUPLICATELABS:true\nTEXTBOXDUPLICATES:true"), out output, null, rows));
+        Assert.Equal(new[] { "crp" }, output.Select(r => r[9]));
+    }
+
+    [Fact]
+    public void ProceduresFilterContainsExactAndExclude()
+    {
+        string[] rows = { Row("1", "l", "X-ray chest"), Row("1", "l", "x-ray"), Row("1", "l", "ecg") };
+        string[][] output;
+        Assert.True(Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:x-ray\nDUPLICATEPROCEDURES:true"), out output, null, rows));
+        Assert.Equal(new[] { "X-ray chest", "x-ray" }, output.Select(r => r[17]));
+        Assert.True(Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:x-ray"), out output, null, rows));
+        Assert.Equal(new[] { "x-ray" }, output.Select(r => r[17]));
+        Assert.True(Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:ecg\nTEXTBOXDUPLICATESPROCEDURES:true"), out output, null, rows));
+        Assert.Equal(new[] { "X-ray chest", "x-ray" }, output.Select(r => r[17]));
+    }
+
+    [Fact]
+    public void BlankDiagnosisIsFilledFromColumn9OnlyWhenSet()
+    {
+        string[][] output;
+        Assert.True(Import(Settings("REPLACEBLANKDIAGNOSIS:true"), out output, null, Row("1", "l", "", "J10"), Row("1", "l", "K20", "J11")));
+        Assert.Equal(new[] { "J10", "K20" }, output.Select(r => r[17]));
+        Assert.True(Import(Settings(""), out output, null, Row("1", "l", "", "J10")));
+        Assert.Equal("", output[0][17]);
+    }
+
+    [Fact]
+    public void EmptyKeyCellFailsWithMessage()
+    {
+        string fileName = Path.Combine(dir, "in.txt");
+        File.WriteAllLines(fileName, new[] { Row("1", "l", "p"), Row(" ", "l", "p") });
+        plugin.ProgramSettings = "<program><SETTING><SETTINGPATH>" + dir + "</SETTINGPATH></SETTING></program>";
+        Assert.False(plugin.DoWork(ref fileName, Settings("")));
+        Assert.Equal("Üres TAJ szam! (Guid)", plugin.ErrorMessage);
+    }
+}
