@@ -16,6 +16,13 @@ internal static class Program
             Console.Error.WriteLine("usage: Host.exe <plug-in.dll> info | settings <file> | import <data file> <import definition file> <program settings file>");
             return 2;
         }
+        // The plug-in's own dependencies are found beside it, also where the framework asks for them by name.
+        string folder = Path.GetDirectoryName(Path.GetFullPath(args[0]));
+        AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+        {
+            string file = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
+            return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+        };
         Assembly assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
         Type type = assembly.GetTypes().First(t => typeof(IPluginBase).IsAssignableFrom(t) && !t.IsAbstract);
         IPluginBase plugin = (IPluginBase)Activator.CreateInstance(type);
