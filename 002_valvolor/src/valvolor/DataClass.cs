@@ -61,11 +61,11 @@ namespace valvolor
         public bool ShowSettings(ref string PluginSettings)
         {
             bool _isOK = false;
-            var _f = new ImportOptions(this);
-            _f.load(PluginSettings);
-            if (_f.updateSettings())
+            var _f = new ImportSettings(this);
+            _f.ImportClassSettingInit(PluginSettings);
+            if (_f.ShowNewSetting())
             {
-                PluginSettings = _f.returnSettings();
+                PluginSettings = _f.GetNewSetting();
                 _isOK = true;
             }
             return _isOK;
@@ -95,15 +95,15 @@ namespace valvolor
         private bool FCImport(ref string ImportDataSourceFileName, string ImportDefSettings)
         {
             bool _r = false;
-            IniFile _def = new IniFile(ImportDefSettings, false);
-            ImportOptions _fg = new ImportOptions(this);
-            if (!_fg.loadDefinition(_def.Read("General", "ObridexSettings", string.Empty)))
+            XmlConfig _def = new XmlConfig(ImportDefSettings, false);
+            ImportSettings _fg = new ImportSettings(this);
+            if (!_fg.ApplySetting(_def.MakeTag("General", "ObridexSettings", string.Empty)))
             {
                 ErrorMessage = "Chyba pri načítaní definície pre export do programu X-OBRIDEX.";
                 return _r;
             }
-            _def = new IniFile(ProgramSettings, false);
-            string _destFolder = _def.Read("General", "DestFolder", string.Empty);
+            _def = new XmlConfig(ProgramSettings, false);
+            string _destFolder = _def.MakeTag("General", "DestFolder", string.Empty);
             DataSet _ds;
             if (!load(ImportDataSourceFileName, _fg, out _ds)) return _r;
             string _newFileName = string.Format(@"{0}g2{1}.csv", _destFolder, Guid.NewGuid().ToString());
@@ -146,7 +146,7 @@ namespace valvolor
         /// <param name="DS">DataSet. ktorého tabuľky obsahujú dáta pre export.</param>
         /// <param name="FG">Nastavenia importu pluginu X-OBRIDEX s filtrami záznamov.</param>
         /// <returns>Informácia o tom, či je zápis do súboru úspešný.</returns>
-        private bool write(XlsFile ExcelFile, string CisloKTK, DataSet DS, ImportOptions FG)
+        private bool write(XlsFile ExcelFile, string CisloKTK, DataSet DS, ImportSettings FG)
         {
             bool _r = false;
             int _crow = 2;
@@ -156,7 +156,7 @@ namespace valvolor
                 {
                     continue;
                 }
-                DataRow[] _dra = DS.Tables["Zahlavie"].Select(string.Format("KlientId = '{0}'", _dr["KlientId"].ToString()));
+                DataRow[] _dra = DS.Tables["Zahlavie"].Select(string.Format("ParentKlientId = '{0}'", _dr["KlientId"].ToString()));
                 foreach (System.Data.DataRow _ds in _dra)
                 {
                     if (dataCheck(_ds, FG))
@@ -190,17 +190,17 @@ namespace valvolor
         /// <param name="currentDataRow">Kontrolovaný záznam.</param>
         /// <param name="FG">Nastavenia importu pluginu X-OBRIDEX.</param>
         /// <returns>Informácia o tom, či sa má záznam exportovať.</returns>
-        private bool dataCheck(DataRow currentDataRow, ImportOptions FG)
+        private bool dataCheck(DataRow currentDataRow, ImportSettings FG)
         {
             bool _r = false;
 
-            if (FG.MessageSourceEmailFrom())
+            if (FG.IsReplaceLabs())
             {
-                if (!dataInclude(currentDataRow["Translator"].ToString(), FG.MessageSourceEmailFromText(), FG.MessageSourceEmailFromTextContain(), FG.MessageSourceEmailFromTextExclude())) return _r;
+                if (!dataInclude(currentDataRow["Translator"].ToString(), FG.GetLabsDesc(), FG.IsLabsContains(), FG.IsLabsDelete())) return _r;
             }
-            if (FG.MessageSourceEmailTo())
+            if (FG.IsReplaceProcedures())
             {
-                if (!dataInclude(currentDataRow["EmailFrom"].ToString(), FG.MessageSourceEmailToText(), FG.MessageSourceEmailToTextContain(), FG.MessageSourceEmailToTextExclude())) return _r;
+                if (!dataInclude(currentDataRow["EmailFrom"].ToString(), FG.GetProceduresDesc(), FG.IsProceduresContains(), FG.IsProceduresDelete())) return _r;
             }
 
             _r = true;
@@ -261,13 +261,13 @@ namespace valvolor
         {
             bool _r = false;
             tableCieloKTK = string.Empty;
-            TableNameResolver _ruleForm = new TableNameResolver(this, dataTable);
-            if (!_ruleForm.processSearchStringQuestion())
+            ItemProvider _ruleForm = new ItemProvider(this, dataTable);
+            if (!_ruleForm.SimulateSuccess())
             {
                 ErrorMessage = "Nepodarilo sa určiť spôsob exportu CIELOVÉHO KÓDU zákazníka v systéme X-OBRIDEX";
                 return _r;
             }
-            tableCieloKTK = _ruleForm.searchString();
+            tableCieloKTK = _ruleForm.RecordsetFileName();
             _r = true;
             return _r;
         }
@@ -290,7 +290,7 @@ namespace valvolor
         /// <param name="FG">Nastavenia importu pluginu X-OBRIDEX.</param>
         /// <param name="DS">DataSet s tabuľkami klientov a ich záznamov.</param>
         /// <returns>Informácia o tom, či sa súbor podarilo načítať.</returns>
-        private bool load(string fileName, ImportOptions FG, out DataSet DS)
+        private bool load(string fileName, ImportSettings FG, out DataSet DS)
         {
             bool _r = false;
             DS = new DataSet();

@@ -72,11 +72,11 @@ namespace valvolor
         public bool ShowSettings(ref string PluginSettings)
         {
             bool blnReturn = false;
-            ImportOptions oForm = new ImportOptions(this);
-            oForm.ShowForm(PluginSettings);
-            if (oForm.FormResult())
+            ImportSettings oForm = new ImportSettings(this);
+            oForm.ImportClassSettingInit(PluginSettings);
+            if (oForm.ShowNewSetting())
             {
-                PluginSettings = oForm.FormData();
+                PluginSettings = oForm.GetNewSetting();
                 blnReturn = true;
             }
             return blnReturn;
@@ -95,16 +95,16 @@ namespace valvolor
         {
             bool blnReturn = false;
 
-            SettingsReader oXmlFunc = new SettingsReader(ImportDefSettings, false);
-            ImportOptions oForm = new ImportOptions(this);
-            if (!oForm.LoadConfig(oXmlFunc.GetTagData("settings", "PluginData", string.Empty)))
+            XmlConfig oXmlFunc = new XmlConfig(ImportDefSettings, false);
+            ImportSettings oForm = new ImportSettings(this);
+            if (!oForm.ApplySetting(oXmlFunc.MakeTag("settings", "PluginData", string.Empty)))
             {
                 ErrorMessage = "Fel konfigurationssträngen";
                 return blnReturn;
             }
 
-            oXmlFunc = new SettingsReader(ProgramSettings, false);
-            string strTmpDir = oXmlFunc.GetTagData("settings", "tmp_dir", string.Empty);
+            oXmlFunc = new XmlConfig(ProgramSettings, false);
+            string strTmpDir = oXmlFunc.MakeTag("settings", "tmp_dir", string.Empty);
 
             DataSet data;
 
@@ -178,7 +178,7 @@ namespace valvolor
         /// <param name="oForm"></param>
         /// <param name="data"></param>
         /// <returns></returns>
-        private bool _CreateData(string ImportDataSourceFileName, ImportOptions oForm, out DataSet data)
+        private bool _CreateData(string ImportDataSourceFileName, ImportSettings oForm, out DataSet data)
         {
             bool blnReturn = false;
 
@@ -313,7 +313,7 @@ namespace valvolor
         /// <param name="data"></param>
         /// <param name="oForm"></param>
         /// <returns></returns>
-        private bool _XlsInsertData(XlsFile xls, string strSeria, DataSet data, ImportOptions oForm)
+        private bool _XlsInsertData(XlsFile xls, string strSeria, DataSet data, ImportSettings oForm)
         {
             bool blnReturn = false;
 
@@ -373,23 +373,23 @@ namespace valvolor
         /// <param name="rowRail"></param>
         /// <param name="oForm"></param>
         /// <returns></returns>
-        private bool _DoXlsFilter(DataRow rowRail, ImportOptions oForm)
+        private bool _DoXlsFilter(DataRow rowRail, ImportSettings oForm)
         {
             bool blnReturn = false;
 
             // Track 1
-            if (oForm.FilterTypeTyp())
+            if (oForm.IsReplaceLabs())
             {
-                if (!_CompareTrack(rowRail["LSDatum"].ToString(), oForm.GetFilterTypeTypData(), oForm.GetFilterTypeTypExact(),
-                    oForm.GetFilterOperatorTypData()))
+                if (!_CompareTrack(rowRail["LSDatum"].ToString(), oForm.GetLabsDesc(), oForm.IsLabsContains(),
+                    oForm.IsLabsDelete()))
                     return blnReturn;
             }
 
             // Track# 2
-            if (oForm.FilterTypeTill())
+            if (oForm.IsReplaceProcedures())
             {
-                if (!_CompareTrack(rowRail["LRTill"].ToString(), oForm.GetFilterTypeTillData(), oForm.GetFilterTypeTillExact(),
-                    oForm.GetFilterOperatorTillData()))
+                if (!_CompareTrack(rowRail["LRTill"].ToString(), oForm.GetProceduresDesc(), oForm.IsProceduresContains(),
+                    oForm.IsProceduresDelete()))
                     return blnReturn;
             }
 
@@ -455,15 +455,15 @@ namespace valvolor
             strSeriaPV = string.Empty;
 
             // Check if filter serianumber should be used!
-            SheetSelector oRad = new SheetSelector(this, data_lokpunkter);
+            ItemProvider oRad = new ItemProvider(this, data_lokpunkter);
 
-            if (!oRad.HasSeriePV())
+            if (!oRad.SimulateSuccess())
             {
                 ErrorMessage = "Kan ej hitta element 'SeriePV' i RAD-filen.";
                 return blnReturn;
             }
 
-            strSeriaPV = oRad.GetSeriePV();
+            strSeriaPV = oRad.RecordsetFileName();
 
             blnReturn = true;
             return blnReturn;
