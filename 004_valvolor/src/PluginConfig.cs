@@ -125,8 +125,8 @@ internal sealed class PluginConfig
     public bool LoadConfig(string a)
     {
         ConfigPath(a);
-        ConfigStore c = new ConfigStore(ConfigPath(), false);
-        IsEnabled(c.bl(this.PluginSection, "PluginHumanVersion", false));
+        XmlConfig c = new XmlConfig(ConfigPath(), false);
+        IsEnabled(c.ReadBool(this.PluginSection, "PluginHumanVersion", false));
 
         return true;
     }
@@ -137,13 +137,13 @@ internal sealed class PluginConfig
 
     public bool SaveConfig()
     {
-        ConfigStore c = new ConfigStore(string.Empty, false);
+        XmlConfig c = new XmlConfig(string.Empty, false);
 
         // save the plugin state
-        c.bl(this.PluginSection, "PluginHumanVersion", IsEnabled(), false);
-        c.ev();
+        c.WriteBool(this.PluginSection, "PluginHumanVersion", IsEnabled(), false);
+        c.Save();
 
-        IsEnabled(c.bl());
+        ConfigPath(c.GetXml());
 
         return true;
     }

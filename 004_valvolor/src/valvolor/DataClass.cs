@@ -86,23 +86,23 @@ namespace valvolor
             XlsFile xls;
             bool functionReturnValue = false;
             int i;
-            ConfigStore oStg = new ConfigStore(ImportDefSettings, false);
+            XmlConfig oStg = new XmlConfig(ImportDefSettings, false);
             string TargetFile;
             PluginConfig oConfig = new PluginConfig(this);
 
-            if (!oConfig.LoadConfig(oStg.GetSettingValue(StringDecoder.Decode(-1863560207), StringDecoder.Decode(-1863560436), string.Empty)))
+            if (!oConfig.LoadConfig(oStg.MakeTag(ResourceStrings.LookupString(-1863560207), ResourceStrings.LookupString(-1863560436), string.Empty)))
             {
                 ErrorMessage = "Error: Invalid File Source";
                 return functionReturnValue;
             }
 
-            oStg = new ConfigStore(ProgramSettings, false);
+            oStg = new XmlConfig(ProgramSettings, false);
 
             ColumnImportType[] MyColTypes;
 
-            string OutTemplate = oStg.GetSettingValue(StringDecoder.Decode(-1863560207), "XLSOutTemplate", string.Empty);
+            string OutTemplate = oStg.MakeTag(ResourceStrings.LookupString(-1863560207), "XLSOutTemplate", string.Empty);
             string SourceFile = OrigDataSourceFile;
-            TargetFile = string.Format(StringDecoder.Decode(-1863560347), OutTemplate, Guid.NewGuid().ToString());
+            TargetFile = string.Format(ResourceStrings.LookupString(-1863560347), OutTemplate, Guid.NewGuid().ToString());
             OrigDataSourceFile = TargetFile;
 
             try
@@ -156,19 +156,19 @@ namespace valvolor
             decimal decValue;
             bool IsSkipped;
 
-            int ColKey = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560596));
-            int ColSource1 = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560583));
-            int ColSource2 = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560817));
-            int ColSource3 = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560804));
-            int ColTarget = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560798));
-            int ColPrice = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560781));
-            int ColQuantity = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560761));
-            int ColAmount = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560721));
-            int ColFreightPerPcs = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560706));
-            int ColFreight = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560960));
-            int ColRequired = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560920));
-            int ColInsurancePerPcs = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560924));
-            int ColInsurance = GetExcelColumnIndex(1, xlsFile, StringDecoder.Decode(-1863560881));
+            int ColKey = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560596));
+            int ColSource1 = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560583));
+            int ColSource2 = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560817));
+            int ColSource3 = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560804));
+            int ColTarget = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560798));
+            int ColPrice = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560781));
+            int ColQuantity = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560761));
+            int ColAmount = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560721));
+            int ColFreightPerPcs = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560706));
+            int ColFreight = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560960));
+            int ColRequired = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560920));
+            int ColInsurancePerPcs = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560924));
+            int ColInsurance = GetExcelColumnIndex(1, xlsFile, ResourceStrings.LookupString(-1863560881));
 
             strValue = string.Empty;
             decValue = 0m;
@@ -198,22 +198,22 @@ namespace valvolor
                 {
                     if (string.IsNullOrEmpty(CellReader.GetCell(xlsFile, nRow, ColInsurance).Trim()))
                     {
-                        xlsFile.SetCellValue(nRow, ColInsurance, StringDecoder.Decode(-1863560854));
+                        xlsFile.SetCellValue(nRow, ColInsurance, ResourceStrings.LookupString(-1863560854));
                     }
-                    if (string.IsNullOrEmpty(CellReader.GetCell(xlsFile, nRow, ColQuantity).Trim()) || CellReader.GetCell(xlsFile, nRow, ColQuantity).Trim() == StringDecoder.Decode(-1863560854))
+                    if (string.IsNullOrEmpty(CellReader.GetCell(xlsFile, nRow, ColQuantity).Trim()) || CellReader.GetCell(xlsFile, nRow, ColQuantity).Trim() == ResourceStrings.LookupString(-1863560854))
                     {
-                        xlsFile.SetCellValue(nRow, ColQuantity, StringDecoder.Decode(-1863560862));
+                        xlsFile.SetCellValue(nRow, ColQuantity, ResourceStrings.LookupString(-1863560862));
                     }
 
                     strValue = CellReader.GetCell(xlsFile, nRow, ColSource1);
-                    if (strValue == StringDecoder.Decode(-1863560854))
+                    if (strValue == ResourceStrings.LookupString(-1863560854))
                     {
                         strValue = string.Empty;
                     }
                     if (string.IsNullOrEmpty(strValue))
                     {
                         strValue = CellReader.GetCell(xlsFile, nRow, ColSource2);
-                        if (strValue == StringDecoder.Decode(-1863560854))
+                        if (strValue == ResourceStrings.LookupString(-1863560854))
                         {
                             strValue = string.Empty;
                         }
@@ -264,7 +264,7 @@ namespace valvolor
             };
             for (int nCol = 1; nCol <= HeaderKeys.Length; nCol++)
             {
-                xlsFile.SetCellValue(1, nCol, StringDecoder.Decode(HeaderKeys[nCol - 1]));
+                xlsFile.SetCellValue(1, nCol, ResourceStrings.LookupString(HeaderKeys[nCol - 1]));
             }
         }
 
