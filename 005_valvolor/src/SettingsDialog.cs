@@ -11,8 +11,9 @@ internal sealed partial class SettingsDialog
 
     private DataClass ownerPlugin;
     private string settingsData;
-    private bool limitEnabled;
-    private string limitValue;
+    // SettingsForm reads and writes these.
+    internal bool limitEnabled;
+    internal string limitValue;
     private string defaultValue = string.Empty;
 
     #endregion
@@ -28,5 +29,66 @@ internal sealed partial class SettingsDialog
     #endregion
 
 
+    #region (( методы ))
 
+    private void initComponents(DataClass dataClass)
+    {
+        ownerPlugin = dataClass;
+        LoadSettings(string.Empty);
+    }
+
+    // Loads the plug-in settings text; keys it lacks keep their defaults.
+    public void ParseMe(string settings)
+    {
+        LoadSettings(settings);
+    }
+
+    // Shows SettingsForm; after OK the new settings text is ready in ReturnMe.
+    public bool CheckInputParams()
+    {
+        using (SettingsForm form = new SettingsForm(this))
+        {
+            if (form.ShowDialog() != DialogResult.OK) return false;
+        }
+        settingsData = "limitEnabled=" + (limitEnabled ? "true" : "false") + "\n" +
+                       "limitValue=" + limitValue;
+        return true;
+    }
+
+    public string ReturnMe()
+    {
+        return settingsData;
+    }
+
+    // Reads "name=value" lines; false where a line is not of that form.
+    public bool LoadSettings(string settings)
+    {
+        limitEnabled = false;
+        limitValue = defaultValue;
+        foreach (string line in settings.Replace("\r", "").Split('\n'))
+        {
+            if (line.Trim().Length == 0) continue;
+            int pos = line.IndexOf('=');
+            if (pos < 0) return false;
+            string value = line.Substring(pos + 1);
+            switch (line.Substring(0, pos).Trim())
+            {
+                case "limitEnabled": limitEnabled = value.Trim() == "true"; break;
+                case "limitValue": limitValue = value; break;
+            }
+        }
+        return true;
+    }
+
+    public bool IsLimitEnabled()
+    {
+        return limitEnabled;
+    }
+
+    public string GetLimitStringValue()
+    {
+        return limitValue;
+    }
+
+    #endregion
 }

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using FlexCel.XlsAdapter;
 using FlexCel.Core;
-using FlexCel.Render;
+using PluginBase;
 
 
 namespace valvolor
@@ -163,7 +163,7 @@ namespace valvolor
                 
                 if (myConf.IsLimitEnabled())
                 {
-                    docType = ExcelUtility.getCellValue(xls, row, num1c);
+                    docType = CellReader.GetCell(xls, row, num1c);
                     if (docType != myConf.GetLimitStringValue()) bDeleteRow = false;
                 }
 
@@ -206,7 +206,7 @@ namespace valvolor
                     string buf = string.Empty;
                     try
                     {
-                        buf = ExcelUtility.getCellValue(xls, headerRowNum, i);
+                        buf = CellReader.GetCell(xls, headerRowNum, i);
                         if (buf.Trim().ToLower() == colName.Trim().ToLower())
                         {
                             result = i;
