@@ -43,4 +43,105 @@ internal sealed partial class XmlSettingsStore
         m_InsertParams = ab_InsertParams;
         Load();
     }
+
+    /// <summary>
+    /// Builds the store from settings text with the default key and case-sensitive keys.
+    /// </summary>
+    public XmlSettingsStore(string as_p_FileName, bool ab_InsertParams)
+        : this(as_p_FileName, string.Empty, false, ab_InsertParams)
+    {
+    }
+
+    /// <summary>
+    /// Sets the key that names the root of a new document. An empty key stands for the stored
+    /// default.
+    /// </summary>
+    private void Initialize(string as_Key)
+    {
+        if (string.IsNullOrEmpty(as_Key))
+        {
+            m_p_Key = m_p_EncryptionKey;
+        }
+        else
+        {
+            m_p_Key = as_Key;
+        }
+    }
+
+    /// <summary>
+    /// Reads the settings text as an XML document: root, section elements, key elements holding
+    /// the values. Empty text gives a new document with only the root.
+    /// </summary>
+    private void Load()
+    {
+        m_p_Document = new XmlDocument();
+        if (!string.IsNullOrEmpty(m_p_OptionsFileName))
+        {
+            m_p_Document.LoadXml(m_p_OptionsFileName);
+        }
+        m_p_Root = m_p_Document.DocumentElement;
+        if (m_p_Root == null)
+        {
+            m_p_Root = m_p_Document.CreateElement(m_p_Key);
+            m_p_Document.AppendChild(m_p_Root);
+        }
+    }
+
+    /// <summary>
+    /// Returns the text of the key element in the section, or the default when either is missing.
+    /// </summary>
+    public string ReadString(string as_Section, string as_Key, string as_Default)
+    {
+        m_p_SectionNode = m_p_Root[as_Section];
+        if (m_p_SectionNode == null)
+        {
+            return as_Default;
+        }
+        m_p_CurrentNode = m_p_SectionNode[as_Key];
+        if (m_p_CurrentNode == null)
+        {
+            return as_Default;
+        }
+        return m_p_CurrentNode.InnerText;
+    }
+
+    /// <summary>
+    /// Returns the key's value as a bool, or the default when it is missing or not a bool.
+    /// </summary>
+    public bool ReadBool(string as_Section, string as_Key, bool ab_Default)
+    {
+        bool lb_Value;
+        if (bool.TryParse(ReadString(as_Section, as_Key, string.Empty), out lb_Value))
+        {
+            return lb_Value;
+        }
+        return ab_Default;
+    }
+
+    /// <summary>
+    /// Writes the value into the key element, creating the section and key elements when missing.
+    /// The last argument is taken in the callers' form; every caller passes false.
+    /// </summary>
+    public void WriteBool(string as_Section, string as_Key, bool ab_Value, bool ab_Encrypt)
+    {
+        m_p_SectionNode = (XmlNode)m_p_Root[as_Section] ?? m_p_Root.AppendChild(m_p_Document.CreateElement(as_Section));
+        m_p_CurrentNode = (XmlNode)m_p_SectionNode[as_Key] ?? m_p_SectionNode.AppendChild(m_p_Document.CreateElement(as_Key));
+        m_p_CurrentNode.InnerText = ab_Value.ToString();
+    }
+
+    /// <summary>
+    /// Writes the document back into the settings text.
+    /// </summary>
+    public void Save()
+    {
+        m_p_OptionsFileName = m_p_Document.OuterXml;
+    }
+
+    /// <summary>
+    /// Returns the settings text.
+    /// </summary>
+    public string GetXml()
+    {
+        return m_p_OptionsFileName;
+    }
 }

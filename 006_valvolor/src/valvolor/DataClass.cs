@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Text;
 using FlexCel.Core;
 using FlexCel.XlsAdapter;
+using PluginBase;
 
 namespace valvolor
 {
@@ -180,17 +181,17 @@ namespace valvolor
                 skip = false;
                 // With a document filter, only rows of that document are kept. An empty filter
                 // keeps all rows.
-                if (!string.IsNullOrEmpty(as_DocumentFilter) && SheetValues.GetText(axls_File, row, columnDocument) != as_DocumentFilter)
+                if (!string.IsNullOrEmpty(as_DocumentFilter) && CellReader.GetCell(axls_File, row, columnDocument) != as_DocumentFilter)
                 {
                     skip = true;
                 }
-                if (string.IsNullOrEmpty(SheetValues.GetText(axls_File, row, columnName).Trim()))
+                if (string.IsNullOrEmpty(CellReader.GetCell(axls_File, row, columnName).Trim()))
                 {
                     skip = true;
                 }
                 // Zero or negative quantity is dropped. The check runs only on rows not yet
                 // skipped.
-                if (!skip && SheetValues.GetDecimal(axls_File, row, columnQuantity) <= new decimal(0))
+                if (!skip && CellReader.GetDecimal(axls_File, row, columnQuantity) <= new decimal(0))
                 {
                     skip = true;
                 }
@@ -205,20 +206,20 @@ namespace valvolor
                 {
                     // The fallback value is written into the optional column and also counts as no
                     // code below.
-                    if (string.IsNullOrEmpty(SheetValues.GetText(axls_File, row, columnOptional).Trim()))
+                    if (string.IsNullOrEmpty(CellReader.GetCell(axls_File, row, columnOptional).Trim()))
                     {
                         axls_File.SetCellValue(row, columnOptional, ResourceStrings.LookupString(-917793374));
                     }
                     // Code priority: first column, then second, then the third only when
                     // KeepExisting is set. Otherwise the target gets an empty code.
-                    ls_Code = SheetValues.GetText(axls_File, row, columnCode1);
+                    ls_Code = CellReader.GetCell(axls_File, row, columnCode1);
                     if (ls_Code == ResourceStrings.LookupString(-917793374))
                     {
                         ls_Code = string.Empty;
                     }
                     if (string.IsNullOrEmpty(ls_Code))
                     {
-                        ls_Code = SheetValues.GetText(axls_File, row, columnCode2);
+                        ls_Code = CellReader.GetCell(axls_File, row, columnCode2);
                         if (ls_Code == ResourceStrings.LookupString(-917793374))
                         {
                             ls_Code = string.Empty;
@@ -226,22 +227,22 @@ namespace valvolor
                     }
                     if (string.IsNullOrEmpty(ls_Code) && ap_Settings.GetKeepExisting())
                     {
-                        ls_Code = SheetValues.GetText(axls_File, row, columnCode3);
+                        ls_Code = CellReader.GetCell(axls_File, row, columnCode3);
                     }
                     axls_File.SetCellValue(row, columnTargetCode, ls_Code);
                     // Total is quantity times price, for example 3 x 12.50 = 37.50.
-                    value = SheetValues.GetDecimal(axls_File, row, columnQuantity) * SheetValues.GetDecimal(axls_File, row, columnPrice);
-                    axls_File.SetCellValue(row, columnTotal, SheetValues.FormatDecimal(value));
-                    value = SheetValues.GetDecimal(axls_File, row, columnPrice);
+                    value = CellReader.GetDecimal(axls_File, row, columnQuantity) * CellReader.GetDecimal(axls_File, row, columnPrice);
+                    axls_File.SetCellValue(row, columnTotal, CellReader.FormatDecimal(value));
+                    value = CellReader.GetDecimal(axls_File, row, columnPrice);
                     if (value != new decimal(0))
                     {
                         // Amount divided by price, rounded to 4 places with halves rounded up. For
                         // example 10 / 3 gives 3.3333. A zero price writes 0 instead of dividing.
-                        axls_File.SetCellValue(row, columnRatio, SheetValues.FormatDecimal(Math.Round(SheetValues.GetDecimal(axls_File, row, columnAmount) / value, 4, MidpointRounding.AwayFromZero)));
+                        axls_File.SetCellValue(row, columnRatio, CellReader.FormatDecimal(Math.Round(CellReader.GetDecimal(axls_File, row, columnAmount) / value, 4, MidpointRounding.AwayFromZero)));
                     }
                     else
                     {
-                        axls_File.SetCellValue(row, columnRatio, SheetValues.FormatDecimal(new decimal(0)));
+                        axls_File.SetCellValue(row, columnRatio, CellReader.FormatDecimal(new decimal(0)));
                     }
                     row++;
                 }
@@ -312,7 +313,7 @@ namespace valvolor
             do
             {
                 // Row stays 1 because each read row is deleted, so the next row moves up.
-                ls_Text = SheetValues.GetText(axls_File, row, 2);
+                ls_Text = CellReader.GetCell(axls_File, row, 2);
                 if (!CheckNumericString(ls_Text) || ls_Text.Length != 6)
                 {
                     break;
@@ -328,7 +329,7 @@ namespace valvolor
                     ErrorMessage = string.Format(ResourceStrings.LookupString(-917793623), ls_Text);
                     return flag;
                 }
-                ls_Text = SheetValues.GetText(axls_File, row, 1);
+                ls_Text = CellReader.GetCell(axls_File, row, 1);
                 if (string.IsNullOrEmpty(ls_Text.Trim()))
                 {
                     ErrorMessage = string.Format(ResourceStrings.LookupString(-917793563));
@@ -336,16 +337,16 @@ namespace valvolor
                 }
                 dataRow = table.NewRow();
                 dataRow[ResourceStrings.LookupString(-917793310)] = Guid.NewGuid();
-                dataRow[ResourceStrings.LookupString(-917793301)] = SheetValues.GetText(axls_File, row, 1);
+                dataRow[ResourceStrings.LookupString(-917793301)] = CellReader.GetCell(axls_File, row, 1);
                 dataRow[ResourceStrings.LookupString(-917793762)] = date;
-                dataRow[ResourceStrings.LookupString(-917793782)] = SheetValues.GetText(axls_File, row, 3);
-                dataRow[ResourceStrings.LookupString(-917793731)] = SheetValues.GetText(axls_File, row, 4);
-                dataRow[ResourceStrings.LookupString(-917793712)] = SheetValues.GetText(axls_File, row, 5);
-                dataRow[ResourceStrings.LookupString(-917793723)] = SheetValues.GetText(axls_File, row, 6);
-                dataRow[ResourceStrings.LookupString(-917793676)] = SheetValues.GetText(axls_File, row, 8);
-                dataRow[ResourceStrings.LookupString(-917793693)] = SheetValues.GetText(axls_File, row, 9);
-                dataRow[ResourceStrings.LookupString(-917793640)] = SheetValues.GetText(axls_File, row, 10);
-                dataRow[ResourceStrings.LookupString(-917793651)] = SheetValues.GetText(axls_File, row, 11);
+                dataRow[ResourceStrings.LookupString(-917793782)] = CellReader.GetCell(axls_File, row, 3);
+                dataRow[ResourceStrings.LookupString(-917793731)] = CellReader.GetCell(axls_File, row, 4);
+                dataRow[ResourceStrings.LookupString(-917793712)] = CellReader.GetCell(axls_File, row, 5);
+                dataRow[ResourceStrings.LookupString(-917793723)] = CellReader.GetCell(axls_File, row, 6);
+                dataRow[ResourceStrings.LookupString(-917793676)] = CellReader.GetCell(axls_File, row, 8);
+                dataRow[ResourceStrings.LookupString(-917793693)] = CellReader.GetCell(axls_File, row, 9);
+                dataRow[ResourceStrings.LookupString(-917793640)] = CellReader.GetCell(axls_File, row, 10);
+                dataRow[ResourceStrings.LookupString(-917793651)] = CellReader.GetCell(axls_File, row, 11);
                 table.Rows.Add(dataRow);
                 range = new TXlsCellRange(row, 1, row, axls_File.ColCount);
                 axls_File.DeleteRange(range, TFlxInsertMode.ShiftRowDown);
@@ -357,13 +358,13 @@ namespace valvolor
                 ErrorMessage = string.Format(ResourceStrings.LookupString(-917793938));
                 return flag;
             }
-            ImportRecordBuilder builder = new ImportRecordBuilder(this, table);
-            if (!builder.Build())
+            ItemProvider builder = new ItemProvider(this, table);
+            if (!builder.SimulateSuccess())
             {
                 ErrorMessage = ResourceStrings.LookupString(-917793795);
                 return flag;
             }
-            as_DocumentFilter = builder.GetResult();
+            as_DocumentFilter = builder.RecordsetFileName();
             flag = true;
             return flag;
         }
@@ -383,7 +384,7 @@ namespace valvolor
                     string ls_Text = string.Empty;
                     try
                     {
-                        ls_Text = SheetValues.GetText(axls_File, ai_Row, column);
+                        ls_Text = CellReader.GetCell(axls_File, ai_Row, column);
                         if (ls_Text.Trim().ToLower() == as_Caption.Trim().ToLower())
                         {
                             result = column;
