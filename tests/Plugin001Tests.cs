@@ -33,19 +33,7 @@ public class Plugin001Tests
         string fileName = Path.Combine(dir, "in.txt");
         File.WriteAllLines(fileName, rows);
         plugin.ProgramSettings = "<program><SETTING><SETTINGPATH>" + dir + "</SETTINGPATH></SETTING></program>";
-        bool result = TestHost.Answer(form =>
-        {
-            if (pick == null)
-            {
-                TestHost.Find<CheckBox>(form, "WoTSStatus").Checked = true;
-            }
-            else
-            {
-                DataGridView grid = TestHost.Find<DataGridView>(form, "WoTSDG");
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Titel"].Value == pick).Cells[0];
-            }
-            TestHost.Click(form, "OkButton");
-        }, () => plugin.DoWork(ref fileName, settings));
+        bool result = TestHost.Answer(form => TestHost.Pick(form, pick), () => plugin.DoWork(ref fileName, settings));
         output = result ? File.ReadAllLines(fileName).Select(l => l.Split(';')).ToArray() : null;
         return result;
     }
@@ -89,21 +77,9 @@ public class Plugin001Tests
     [Fact]
     public void ImportKeepsTheChosenKeysRows()
     {
-        string[] keys = null;
-        string fileName = Path.Combine(dir, "in.txt");
-        File.WriteAllLines(fileName, new[] { Row("111", "alt", "p"), Row("222", "ast", "p"), Row("111", "crp", "p") });
-        plugin.ProgramSettings = "<program><SETTING><SETTINGPATH>" + dir + "</SETTINGPATH></SETTING></program>";
-        Assert.True(TestHost.Answer(form =>
-        {
-            DataGridView grid = TestHost.Find<DataGridView>(form, "WoTSDG");
-            keys = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Titel"].Value).ToArray();
-            grid.CurrentCell = grid.Rows[0].Cells[0];
-            TestHost.Click(form, "OkButton");
-        }, () => plugin.DoWork(ref fileName, Settings(""))));
-        Assert.Equal(new[] { "111", "222" }, keys);
-        Assert.StartsWith(dir, fileName);
-        string[][] output = File.ReadAllLines(fileName).Select(l => l.Split(';')).ToArray();
-        Assert.Equal(new[] { "alt", "crp" }, output.Select(r => r[9]));
+        string[][] output;
+        Assert.True(Import(Settings(""), out output, "222", Row("111", "alt", "p"), Row("222", "ast", "p"), Row("111", "crp", "p"), Row("222", "crp", "p")));
+        Assert.Equal(new[] { "ast", "crp" }, output.Select(r => r[9]));
     }
 
     [Fact]

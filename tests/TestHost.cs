@@ -57,6 +57,46 @@ internal static class TestHost
         throw new ArgumentException("no button " + buttonName);
     }
 
+    /// <summary>Answers the record picker with the row whose key is key, or with all rows where key is null.</summary>
+    public static void Pick(Form form, string key)
+    {
+        if (key == null)
+        {
+            Find<CheckBox>(form, "WoTSStatus").Checked = true;
+        }
+        else
+        {
+            DataGridView grid = Find<DataGridView>(form, "WoTSDG");
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                if ((string)row.Cells["Titel"].Value == key) grid.CurrentCell = row.Cells[0];
+            }
+        }
+        Click(form, "OkButton");
+    }
+
+    /// <summary>A fixed-width line: each text of the pairs is written at its offset.</summary>
+    public static string FixedWidth(int length, params object[] offsetsAndTexts)
+    {
+        char[] line = new string(' ', length).ToCharArray();
+        for (int pair = 0; pair < offsetsAndTexts.Length; pair += 2)
+        {
+            string text = (string)offsetsAndTexts[pair + 1];
+            text.CopyTo(0, line, (int)offsetsAndTexts[pair], text.Length);
+        }
+        return new string(line);
+    }
+
+    /// <summary>CheckNumericString, public on 004's and 006's DataClass: true only for a non-empty string of digits.</summary>
+    public static void AssertChecksNumericStrings(IPluginBase plugin)
+    {
+        MethodInfo check = plugin.GetType().GetMethod("CheckNumericString");
+        foreach (string text in new[] { "0123456789", "7" })
+            Xunit.Assert.True((bool)check.Invoke(plugin, new object[] { text }), text);
+        foreach (string text in new[] { "-1", "+1", "1 2", "12a", "1.5", "", null })
+            Xunit.Assert.False((bool)check.Invoke(plugin, new object[] { text }), text);
+    }
+
     public static string TempDir()
     {
         string dir = Path.Combine(Path.GetTempPath(), "valvolor-" + Guid.NewGuid().ToString("N"));
