@@ -28,14 +28,12 @@ public class Plugin001Tests
     }
 
     // Imports the rows; the picker is confirmed for all rows, or for the row whose key is pick.
-    private bool Import(string settings, out string[][] output, string pick, params string[] rows)
+    private string[][] Import(string settings, string pick, params string[] rows)
     {
         string fileName = Path.Combine(dir, "in.txt");
         File.WriteAllLines(fileName, rows);
         plugin.ProgramSettings = "<program><SETTING><SETTINGPATH>" + dir + "</SETTINGPATH></SETTING></program>";
-        bool result = TestHost.Answer(form => TestHost.Pick(form, pick), () => plugin.DoWork(ref fileName, settings));
-        output = result ? File.ReadAllLines(fileName).Select(l => l.Split(';')).ToArray() : null;
-        return result;
+        return TestHost.Import(plugin, fileName, settings, pick);
     }
 
     [Fact]
@@ -77,53 +75,38 @@ public class Plugin001Tests
     [Fact]
     public void ImportKeepsTheChosenKeysRows()
     {
-        string[][] output;
-        Assert.True(Import(Settings(""), out output, "222", Row("111", "alt", "p"), Row("222", "ast", "p"), Row("111", "crp", "p"), Row("222", "crp", "p")));
-        Assert.Equal(new[] { "ast", "crp" }, output.Select(r => r[9]));
+        Assert.Equal(new[] { "ast", "crp" }, Import(Settings(""), "222", Row("111", "alt", "p"), Row("222", "ast", "p"), Row("111", "crp", "p"), Row("222", "crp", "p")).Select(r => r[9]));
     }
 
     [Fact]
     public void ImportOfAllRows()
     {
-        string[][] output;
-        Assert.True(Import(Settings(""), out output, null, Row("111", "alt", "p"), Row("222", "ast", "p")));
-        Assert.Equal(new[] { "111", "222" }, output.Select(r => r[2]));
+        Assert.Equal(new[] { "111", "222" }, Import(Settings(""), null, Row("111", "alt", "p"), Row("222", "ast", "p")).Select(r => r[2]));
     }
 
     [Fact]
     public void LabsFilterContainsExactAndExclude()
     {
         string[] rows = { Row("1", "ALT high", "p"), Row("1", "alt", "p"), Row("1", "crp", "p") };
-        string[][] output;
-        Assert.True(Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt\nDUPLICATELABS:true"), out output, null, rows));
-        Assert.Equal(new[] { "ALT high", "alt" }, output.Select(r => r[9]));
-        Assert.True(Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt;crp\nDUPLICATELABS:false"), out output, null, rows));
-        Assert.Equal(new[] { "alt", "crp" }, output.Select(r => r[9]));
-        Assert.True(Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt\nDUPLICATELABS:true\nTEXTBOXDUPLICATES:true"), out output, null, rows));
-        Assert.Equal(new[] { "crp" }, output.Select(r => r[9]));
+        Assert.Equal(new[] { "ALT high", "alt" }, Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt\nDUPLICATELABS:true"), null, rows).Select(r => r[9]));
+        Assert.Equal(new[] { "alt", "crp" }, Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt;crp\nDUPLICATELABS:false"), null, rows).Select(r => r[9]));
+        Assert.Equal(new[] { "crp" }, Import(Settings("REPLACELABS:true\nLABSDIAGNAME:alt\nDUPLICATELABS:true\nTEXTBOXDUPLICATES:true"), null, rows).Select(r => r[9]));
     }
 
     [Fact]
     public void ProceduresFilterContainsExactAndExclude()
     {
         string[] rows = { Row("1", "l", "X-ray chest"), Row("1", "l", "x-ray"), Row("1", "l", "ecg") };
-        string[][] output;
-        Assert.True(Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:x-ray\nDUPLICATEPROCEDURES:true"), out output, null, rows));
-        Assert.Equal(new[] { "X-ray chest", "x-ray" }, output.Select(r => r[17]));
-        Assert.True(Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:x-ray"), out output, null, rows));
-        Assert.Equal(new[] { "x-ray" }, output.Select(r => r[17]));
-        Assert.True(Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:ecg\nTEXTBOXDUPLICATESPROCEDURES:true"), out output, null, rows));
-        Assert.Equal(new[] { "X-ray chest", "x-ray" }, output.Select(r => r[17]));
+        Assert.Equal(new[] { "X-ray chest", "x-ray" }, Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:x-ray\nDUPLICATEPROCEDURES:true"), null, rows).Select(r => r[17]));
+        Assert.Equal(new[] { "x-ray" }, Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:x-ray"), null, rows).Select(r => r[17]));
+        Assert.Equal(new[] { "X-ray chest", "x-ray" }, Import(Settings("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:ecg\nTEXTBOXDUPLICATESPROCEDURES:true"), null, rows).Select(r => r[17]));
     }
 
     [Fact]
     public void BlankDiagnosisIsFilledFromColumn9OnlyWhenSet()
     {
-        string[][] output;
-        Assert.True(Import(Settings("REPLACEBLANKDIAGNOSIS:true"), out output, null, Row("1", "l", "", "J10"), Row("1", "l", "K20", "J11")));
-        Assert.Equal(new[] { "J10", "K20" }, output.Select(r => r[17]));
-        Assert.True(Import(Settings(""), out output, null, Row("1", "l", "", "J10")));
-        Assert.Equal("", output[0][17]);
+        Assert.Equal(new[] { "J10", "K20" }, Import(Settings("REPLACEBLANKDIAGNOSIS:true"), null, Row("1", "l", "", "J10"), Row("1", "l", "K20", "J11")).Select(r => r[17]));
+        Assert.Equal("", Import(Settings(""), null, Row("1", "l", "", "J10"))[0][17]);
     }
 
     [Fact]

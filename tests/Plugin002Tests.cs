@@ -28,14 +28,13 @@ public class Plugin002Tests
         return "<def><General><ObridexSettings>" + SecurityElement.Escape(settings) + "</ObridexSettings></General></def>";
     }
 
-    private bool Import(string settings, string pick, out string[][] output, params string[] lines)
+    // The rows below the header row.
+    private string[][] Import(string settings, string pick, params string[] lines)
     {
         string fileName = Path.Combine(dir, "in.txt");
         File.WriteAllText(fileName, string.Join(Environment.NewLine, lines), Encoding.GetEncoding(1250));
         plugin.ProgramSettings = "<program><General><DestFolder>" + dir + "/</DestFolder></General></program>";
-        bool result = TestHost.Answer(form => TestHost.Pick(form, pick), () => plugin.DoWork(ref fileName, Definition(settings)));
-        output = result ? File.ReadAllLines(fileName).Skip(1).Select(l => l.Split(';')).ToArray() : null;
-        return result;
+        return TestHost.Import(plugin, fileName, Definition(settings), pick).Skip(1).ToArray();
     }
 
     [Fact]
@@ -64,38 +63,28 @@ public class Plugin002Tests
     [Fact]
     public void ImportWritesTheChosenClientsRecords()
     {
-        string[][] output;
-        Assert.True(Import("", "B2", out output, Client("A1"), Record("novak", "EUR"), Client("B2"), Record("kral", "CZK"), Record("horak", "EUR")));
+        string[][] output = Import("", "B2", Client("A1"), Record("novak", "EUR"), Client("B2"), Record("kral", "CZK"), Record("horak", "EUR"));
         Assert.Equal(new[] { "kral", "horak" }, output.Select(r => r[0]));
         Assert.Equal(new[] { "CZK", "EUR" }, output.Select(r => r[1]));
-        Assert.True(Import("", null, out output, Client("A1"), Record("novak", "EUR"), Client("B2"), Record("kral", "CZK")));
-        Assert.Equal(new[] { "novak", "kral" }, output.Select(r => r[0]));
+        Assert.Equal(new[] { "novak", "kral" }, Import("", null, Client("A1"), Record("novak", "EUR"), Client("B2"), Record("kral", "CZK")).Select(r => r[0]));
     }
 
     [Fact]
     public void FirstFilterContainsExactAndExclude()
     {
         string[] lines = { Client("A1"), Record("Novak Jan", "EUR"), Record("novak", "EUR"), Record("kral", "EUR") };
-        string[][] output;
-        Assert.True(Import("REPLACELABS:true\nLABSDIAGNAME:novak\nDUPLICATELABS:true", null, out output, lines));
-        Assert.Equal(new[] { "Novak Jan", "novak" }, output.Select(r => r[0]));
-        Assert.True(Import("REPLACELABS:true\nLABSDIAGNAME:novak;kral", null, out output, lines));
-        Assert.Equal(new[] { "novak", "kral" }, output.Select(r => r[0]));
-        Assert.True(Import("REPLACELABS:true\nLABSDIAGNAME:novak\nDUPLICATELABS:true\nTEXTBOXDUPLICATES:true", null, out output, lines));
-        Assert.Equal(new[] { "kral" }, output.Select(r => r[0]));
+        Assert.Equal(new[] { "Novak Jan", "novak" }, Import("REPLACELABS:true\nLABSDIAGNAME:novak\nDUPLICATELABS:true", null, lines).Select(r => r[0]));
+        Assert.Equal(new[] { "novak", "kral" }, Import("REPLACELABS:true\nLABSDIAGNAME:novak;kral", null, lines).Select(r => r[0]));
+        Assert.Equal(new[] { "kral" }, Import("REPLACELABS:true\nLABSDIAGNAME:novak\nDUPLICATELABS:true\nTEXTBOXDUPLICATES:true", null, lines).Select(r => r[0]));
     }
 
     [Fact]
     public void SecondFilterContainsExactAndExclude()
     {
         string[] lines = { Client("A1"), Record("a", "EUR cash"), Record("b", "eur"), Record("c", "CZK") };
-        string[][] output;
-        Assert.True(Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:eur\nDUPLICATEPROCEDURES:true", null, out output, lines));
-        Assert.Equal(new[] { "a", "b" }, output.Select(r => r[0]));
-        Assert.True(Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:eur", null, out output, lines));
-        Assert.Equal(new[] { "b" }, output.Select(r => r[0]));
-        Assert.True(Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:czk\nTEXTBOXDUPLICATESPROCEDURES:true", null, out output, lines));
-        Assert.Equal(new[] { "a", "b" }, output.Select(r => r[0]));
+        Assert.Equal(new[] { "a", "b" }, Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:eur\nDUPLICATEPROCEDURES:true", null, lines).Select(r => r[0]));
+        Assert.Equal(new[] { "b" }, Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:eur", null, lines).Select(r => r[0]));
+        Assert.Equal(new[] { "a", "b" }, Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:czk\nTEXTBOXDUPLICATESPROCEDURES:true", null, lines).Select(r => r[0]));
     }
 
     [Fact]

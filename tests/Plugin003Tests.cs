@@ -28,14 +28,13 @@ public class Plugin003Tests
         return "<def><settings><PluginData>" + SecurityElement.Escape(settings) + "</PluginData></settings></def>";
     }
 
-    private bool Import(string settings, string pick, out string[][] output, params string[] lines)
+    // The rows below the header row.
+    private string[][] Import(string settings, string pick, params string[] lines)
     {
         string fileName = Path.Combine(dir, "in.txt");
         File.WriteAllText(fileName, string.Join(Environment.NewLine, lines), Encoding.UTF8);
         plugin.ProgramSettings = "<program><settings><tmp_dir>" + dir + "</tmp_dir></settings></program>";
-        bool result = TestHost.Answer(form => TestHost.Pick(form, pick), () => plugin.DoWork(ref fileName, Definition(settings)));
-        output = result ? File.ReadAllLines(fileName).Skip(1).Select(l => l.Split(';')).ToArray() : null;
-        return result;
+        return TestHost.Import(plugin, fileName, Definition(settings), pick).Skip(1).ToArray();
     }
 
     [Fact]
@@ -64,8 +63,7 @@ public class Plugin003Tests
     [Fact]
     public void ImportWritesTheChosenSeriesRows()
     {
-        string[][] output;
-        Assert.True(Import("", "S2", out output, Series("S1"), Rail("track 1", "CST"), Series("S2"), Rail("track 2", "HGL"), Rail("track 3", "NRK")));
+        string[][] output = Import("", "S2", Series("S1"), Rail("track 1", "CST"), Series("S2"), Rail("track 2", "HGL"), Rail("track 3", "NRK"));
         Assert.StartsWith("LSDatum;LRTill;LRPv1;LRSkyltPh;LRRad;", File.ReadLines(Directory.GetFiles(dir, "xgeco_*.dat").Single()).First());
         Assert.Equal(new[] { "track 2", "track 3" }, output.Select(r => r[0]));
         Assert.Equal(new[] { "HGL", "10.0", "1", "7" }, output[0].Take(5).Skip(1));
@@ -75,26 +73,18 @@ public class Plugin003Tests
     public void FirstFilterContainsExactAndExclude()
     {
         string[] lines = { Series("S1"), Rail("Track 1 north", "A"), Rail("track 1", "A"), Rail("track 2", "A") };
-        string[][] output;
-        Assert.True(Import("REPLACELABS:true\nLABSDIAGNAME:track 1\nDUPLICATELABS:true", null, out output, lines));
-        Assert.Equal(new[] { "Track 1 north", "track 1" }, output.Select(r => r[0]));
-        Assert.True(Import("REPLACELABS:true\nLABSDIAGNAME:track 1;track 2", null, out output, lines));
-        Assert.Equal(new[] { "track 1", "track 2" }, output.Select(r => r[0]));
-        Assert.True(Import("REPLACELABS:true\nLABSDIAGNAME:track 2\nTEXTBOXDUPLICATES:true", null, out output, lines));
-        Assert.Equal(new[] { "Track 1 north", "track 1" }, output.Select(r => r[0]));
+        Assert.Equal(new[] { "Track 1 north", "track 1" }, Import("REPLACELABS:true\nLABSDIAGNAME:track 1\nDUPLICATELABS:true", null, lines).Select(r => r[0]));
+        Assert.Equal(new[] { "track 1", "track 2" }, Import("REPLACELABS:true\nLABSDIAGNAME:track 1;track 2", null, lines).Select(r => r[0]));
+        Assert.Equal(new[] { "Track 1 north", "track 1" }, Import("REPLACELABS:true\nLABSDIAGNAME:track 2\nTEXTBOXDUPLICATES:true", null, lines).Select(r => r[0]));
     }
 
     [Fact]
     public void SecondFilterContainsExactAndExclude()
     {
         string[] lines = { Series("S1"), Rail("a", "HGL-N"), Rail("b", "hgl"), Rail("c", "CST") };
-        string[][] output;
-        Assert.True(Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:HGL\nDUPLICATEPROCEDURES:true", null, out output, lines));
-        Assert.Equal(new[] { "a", "b" }, output.Select(r => r[0]));
-        Assert.True(Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:hgl", null, out output, lines));
-        Assert.Equal(new[] { "b" }, output.Select(r => r[0]));
-        Assert.True(Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:hgl\nDUPLICATEPROCEDURES:true\nTEXTBOXDUPLICATESPROCEDURES:true", null, out output, lines));
-        Assert.Equal(new[] { "c" }, output.Select(r => r[0]));
+        Assert.Equal(new[] { "a", "b" }, Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:HGL\nDUPLICATEPROCEDURES:true", null, lines).Select(r => r[0]));
+        Assert.Equal(new[] { "b" }, Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:hgl", null, lines).Select(r => r[0]));
+        Assert.Equal(new[] { "c" }, Import("REPLACEPROCEDURES:true\nPROCEDURESDIAGNAME:hgl\nDUPLICATEPROCEDURES:true\nTEXTBOXDUPLICATESPROCEDURES:true", null, lines).Select(r => r[0]));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PluginBase;
@@ -73,6 +74,14 @@ internal static class TestHost
             }
         }
         Click(form, "OkButton");
+    }
+
+    /// <summary>Imports with the record picker answered as Pick does; the output's ';' rows. A false result fails with ErrorMessage.</summary>
+    public static string[][] Import(IPluginBase plugin, string fileName, string definition, string pick)
+    {
+        if (!Answer(form => Pick(form, pick), () => plugin.DoWork(ref fileName, definition)))
+            throw new Exception("import failed: " + plugin.ErrorMessage);
+        return File.ReadAllLines(fileName).Select(line => line.Split(';')).ToArray();
     }
 
     /// <summary>A fixed-width line: each text of the pairs is written at its offset.</summary>
