@@ -13,7 +13,7 @@ internal static class CellReader
 
     public static string GetCell(XlsFile xlsFile, int Row, int Col)
     {
-        return Convert.ToString(xlsFile.GetCellValue(Row, Col), CultureInfo.InvariantCulture) ?? string.Empty;
+        return Convert.ToString(xlsFile.GetCellValue(Row, Col), CultureInfo.InvariantCulture);
     }
 
     /// <summary>
