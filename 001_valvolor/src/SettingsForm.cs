@@ -112,7 +112,7 @@ internal class SettingsForm : Form
         this.btnOk.Text = "&OK";
         this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
         this.btnCancel.Name = "btnCancel";
-        this.btnCancel.Text = "Cancel";
+        this.btnCancel.Text = "Mégse";
         this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
         //
         // panel1
@@ -126,7 +126,7 @@ internal class SettingsForm : Form
         this.label14.ForeColor = System.Drawing.Color.White;
         this.label14.Location = new System.Drawing.Point(6, 5);
         this.label14.Name = "label14";
-        this.label14.Text = "Import settings";
+        this.label14.Text = "Import beállítások";
         //
         // panel2
         //
@@ -137,24 +137,24 @@ internal class SettingsForm : Form
             this.cbReplaceBlankDiagnosis });
         this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
         this.panel2.Name = "panel2";
-        SetupLabel(this.label3, "label3", "General", 6);
-        SetupCheckBox(this.cbCaseIgnoreName, "cbCaseIgnoreName", "Ignore the case of names", 26);
-        SetupCheckBox(this.cbRemoveTableNameOnImport, "cbRemoveTableNameOnImport", "Remove the table name on import", 48);
-        SetupLabel(this.label1, "label1", "Labs filter (column 10)", 76);
-        SetupCheckBox(this.cbReplaceLabs, "cbReplaceLabs", "Filter the labs by these words (separated by ';'):", 96);
+        SetupLabel(this.label3, "label3", "Általános", 6);
+        SetupCheckBox(this.cbCaseIgnoreName, "cbCaseIgnoreName", "Nevekben a kis- és nagybetű nem számít", 26);
+        SetupCheckBox(this.cbRemoveTableNameOnImport, "cbRemoveTableNameOnImport", "Táblanév eltávolítása importáláskor", 48);
+        SetupLabel(this.label1, "label1", "Laborok szűrője (10. oszlop)", 76);
+        SetupCheckBox(this.cbReplaceLabs, "cbReplaceLabs", "Laborok szűrése ezekre a szavakra (';'-vel elválasztva):", 96);
         this.textBoxLabsDiagName.Location = new System.Drawing.Point(30, 118);
         this.textBoxLabsDiagName.Name = "textBoxLabsDiagName";
         this.textBoxLabsDiagName.Size = new System.Drawing.Size(370, 20);
-        SetupCheckBox(this.cbDuplicationLabs, "cbDuplicationLabs", "A word contained in the name matches (not only the exact name)", 142);
-        SetupCheckBox(this.cbTextBoxDuplicates, "cbTextBoxDuplicates", "Remove the matching rows (instead of keeping only them)", 164);
-        SetupLabel(this.label2, "label2", "Procedures filter (column 18)", 192);
-        SetupCheckBox(this.cbReplaceProcedures, "cbReplaceProcedures", "Filter the procedures by these words (separated by ';'):", 212);
+        SetupCheckBox(this.cbDuplicationLabs, "cbDuplicationLabs", "A névben szereplő szó is egyezik (nem csak a pontos név)", 142);
+        SetupCheckBox(this.cbTextBoxDuplicates, "cbTextBoxDuplicates", "Az egyező sorok törlése (a megtartásuk helyett)", 164);
+        SetupLabel(this.label2, "label2", "Beavatkozások szűrője (18. oszlop)", 192);
+        SetupCheckBox(this.cbReplaceProcedures, "cbReplaceProcedures", "Beavatkozások szűrése ezekre a szavakra (';'-vel elválasztva):", 212);
         this.textBoxProceduresDiagName.Location = new System.Drawing.Point(30, 234);
         this.textBoxProceduresDiagName.Name = "textBoxProceduresDiagName";
         this.textBoxProceduresDiagName.Size = new System.Drawing.Size(370, 20);
-        SetupCheckBox(this.cbDuplicationProcedures, "cbDuplicationProcedures", "A word contained in the name matches (not only the exact name)", 258);
-        SetupCheckBox(this.cbTextBoxDuplicatesProcedures, "cbTextBoxDuplicatesProcedures", "Remove the matching rows (instead of keeping only them)", 280);
-        SetupCheckBox(this.cbReplaceBlankDiagnosis, "cbReplaceBlankDiagnosis", "Fill a blank diagnosis (column 18) from column 9", 308);
+        SetupCheckBox(this.cbDuplicationProcedures, "cbDuplicationProcedures", "A névben szereplő szó is egyezik (nem csak a pontos név)", 258);
+        SetupCheckBox(this.cbTextBoxDuplicatesProcedures, "cbTextBoxDuplicatesProcedures", "Az egyező sorok törlése (a megtartásuk helyett)", 280);
+        SetupCheckBox(this.cbReplaceBlankDiagnosis, "cbReplaceBlankDiagnosis", "Üres diagnózis (18. oszlop) kitöltése a 9. oszlopból", 308);
         //
         // SettingsForm
         //
@@ -168,7 +168,7 @@ internal class SettingsForm : Form
         this.Name = "SettingsForm";
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = "Settings";
+        this.Text = "Beállítások";
         this.Load += new System.EventHandler(this.SettingsForm_Load);
         this.toolStrip1.ResumeLayout(false);
         this.toolStrip1.PerformLayout();

@@ -11,7 +11,7 @@ internal sealed partial class SettingsDialog
 
     private DataClass ownerPlugin;
     private string settingsData;
-    // SettingsForm reads and writes these.
+    // SettingsForm читает и записывает эти поля.
     internal bool limitEnabled;
     internal string limitValue;
     private string defaultValue = string.Empty;
@@ -37,13 +37,13 @@ internal sealed partial class SettingsDialog
         LoadSettings(string.Empty);
     }
 
-    // Loads the plug-in settings text; keys it lacks keep their defaults.
+    // Загружает текст настроек плагина; отсутствующие ключи сохраняют значения по умолчанию.
     public void ParseMe(string settings)
     {
         LoadSettings(settings);
     }
 
-    // Shows SettingsForm; after OK the new settings text is ready in ReturnMe.
+    // Показывает SettingsForm; после OK новый текст настроек возвращает ReturnMe.
     public bool CheckInputParams()
     {
         using (SettingsForm form = new SettingsForm(this))
@@ -60,7 +60,7 @@ internal sealed partial class SettingsDialog
         return settingsData;
     }
 
-    // Reads "name=value" lines; false where a line is not of that form.
+    // Читает строки вида "name=value"; false, если строка не такого вида.
     public bool LoadSettings(string settings)
     {
         limitEnabled = false;

@@ -51,7 +51,7 @@ internal sealed class SettingsForm : Form
         this.btnSelectFile.Text = "&OK";
         this.btnSelectFile.Click += new System.EventHandler(this.btnSelectFile_Click);
         this.btnDelete.Name = "btnDelete";
-        this.btnDelete.Text = "Cancel";
+        this.btnDelete.Text = "Отмена";
         this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
         //
         // panelCenter
@@ -64,7 +64,7 @@ internal sealed class SettingsForm : Form
         this.chkUseLimit.AutoSize = true;
         this.chkUseLimit.Location = new System.Drawing.Point(12, 12);
         this.chkUseLimit.Name = "chkUseLimit";
-        this.chkUseLimit.Text = "Keep only the rows of one document type";
+        this.chkUseLimit.Text = "Ограничить по типу документа";
         this.lblLimitName.AutoSize = true;
         this.lblLimitName.Location = new System.Drawing.Point(12, 44);
         this.lblLimitName.Name = "lblLimitName";
@@ -81,7 +81,7 @@ internal sealed class SettingsForm : Form
         this.panelRight.Size = new System.Drawing.Size(160, 80);
         this.lblInfo.Dock = System.Windows.Forms.DockStyle.Fill;
         this.lblInfo.Name = "lblInfo";
-        this.lblInfo.Text = "With the limit on, only the rows whose DOCTYPECODE equals the value are imported.";
+        this.lblInfo.Text = "При включённом ограничении импортируются только строки с этим DOCTYPECODE.";
         //
         // SettingsForm
         //
@@ -95,7 +95,7 @@ internal sealed class SettingsForm : Form
         this.Name = "SettingsForm";
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = "Settings";
+        this.Text = "Настройки";
         this.Load += new System.EventHandler(this.SettingsForm_Load);
         this.toolStrip.ResumeLayout(false);
         this.toolStrip.PerformLayout();

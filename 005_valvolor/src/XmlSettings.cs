@@ -52,7 +52,7 @@ internal sealed partial class XmlSettings
     {
     }
 
-    // An empty name stands for the default one; 005 only reads, so it never names an element.
+    // Пустое имя означает имя по умолчанию; 005 только читает, поэтому имя элемента не задаётся.
     void ParseMe(string auxName)
     {
         if (string.IsNullOrEmpty(auxName))
@@ -65,7 +65,7 @@ internal sealed partial class XmlSettings
         }
     }
 
-    // The settings text is an XML document: root, section elements, key elements holding the values.
+    // Текст настроек - XML-документ: корень, элементы разделов и элементы ключей со значениями.
     void BuildConfXML()
     {
         confXml = new XmlDocument();
