@@ -28,12 +28,12 @@ public class Plugin002Tests
         return "<def><General><ObridexSettings>" + SecurityElement.Escape(settings) + "</ObridexSettings></General></def>";
     }
 
-    // The rows below the header row.
+    // The rows below the header row; the destination folder is given without a trailing separator.
     private string[][] Import(string settings, string pick, params string[] lines)
     {
         string fileName = Path.Combine(dir, "in.txt");
         File.WriteAllText(fileName, string.Join(Environment.NewLine, lines), Encoding.GetEncoding(1250));
-        plugin.ProgramSettings = "<program><General><DestFolder>" + dir + "/</DestFolder></General></program>";
+        plugin.ProgramSettings = "<program><General><DestFolder>" + dir + "</DestFolder></General></program>";
         return TestHost.Import(plugin, fileName, Definition(settings), pick).Skip(1).ToArray();
     }
 
@@ -64,9 +64,13 @@ public class Plugin002Tests
     public void ImportWritesTheChosenClientsRecords()
     {
         string[][] output = Import("", "B2", Client("A1"), Record("novak", "EUR"), Client("B2"), Record("kral", "CZK"), Record("horak", "EUR"));
+        Assert.Single(Directory.GetFiles(dir, "g2*.csv"));
         Assert.Equal(new[] { "kral", "horak" }, output.Select(r => r[0]));
         Assert.Equal(new[] { "CZK", "EUR" }, output.Select(r => r[1]));
         Assert.Equal(new[] { "novak", "kral" }, Import("", null, Client("A1"), Record("novak", "EUR"), Client("B2"), Record("kral", "CZK")).Select(r => r[0]));
+        // A EUR record with a file but no cost keeps its units.
+        string noCost = TestHost.FixedWidth(422, 0, "Z01", 3, "000002", 88, "40", 117, "EUR", 390, "doc.txt", 410, "3");
+        Assert.Equal("40", Import("", null, Client("A1"), noCost).Single()[3]);
     }
 
     [Fact]

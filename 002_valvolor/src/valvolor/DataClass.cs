@@ -106,7 +106,7 @@ namespace valvolor
             string _destFolder = _def.MakeTag("General", "DestFolder", string.Empty);
             DataSet _ds;
             if (!load(ImportDataSourceFileName, _fg, out _ds)) return _r;
-            string _newFileName = string.Format(@"{0}g2{1}.csv", _destFolder, Guid.NewGuid().ToString());
+            string _newFileName = string.Format(@"{0}g2{1}.csv", includeTrailingSeparator(_destFolder), Guid.NewGuid().ToString());
             ImportDataSourceFileName = _newFileName;
             try
             {
@@ -115,6 +115,7 @@ namespace valvolor
             catch (Exception ex)
             {
                 ErrorMessage = string.Format("Chyba pri vytváraní výstupného súboru: {0}", ex.Message);
+                return _r;
             }
             ColumnImportType[] _ct = new ColumnImportType[255];
             for (int i = 0; i < 255; i++) _ct[i] = ColumnImportType.Text;
@@ -374,7 +375,8 @@ namespace valvolor
                         _z["OriginalPageCount"] = getDecimal(_line, 410, 12);
                         _z["OriginalPrice"] = getDecimal(_line, 340, 10);
                         _z["Translator"] = getString(_line, 350, 40);
-                        if (_z["OriginalLocales"].ToString().ToUpper() == "EUR" && !string.IsNullOrEmpty(_z["OriginalFile"].ToString()))
+                        // Bez ceny alebo počtu strán (0) sa jednotky neprepočítavajú.
+                        if (_z["OriginalLocales"].ToString().ToUpper() == "EUR" && !string.IsNullOrEmpty(_z["OriginalFile"].ToString()) && (decimal)_z["OriginalPageCount"] != 0 && (decimal)_z["OriginalCost"] != 0)
                         {
                             _z["Units"] = (decimal)_z["OriginalDotUnits"] / ((decimal)_z["OriginalPageCount"] / (decimal)_z["OriginalCost"]);
                         }
