@@ -128,6 +128,7 @@ namespace valvolor
             catch (Exception ex)
             {
                 ErrorMessage = string.Format("Kan ej skapa fil. {0}", ex.Message);
+                return blnReturn;
             }
 
             ColumnImportType[] columns = new ColumnImportType[255];
@@ -380,7 +381,7 @@ namespace valvolor
             // Track 1
             if (oForm.IsReplaceLabs())
             {
-                if (!_CompareTrack(rowRail["LSDatum"].ToString(), oForm.GetLabsDesc(), oForm.IsLabsContains(),
+                if (!_CompareTrack(rowRail["LSDatum"].ToString(), oForm.GetLabsDesc(), !oForm.IsLabsContains(),
                     oForm.IsLabsDelete()))
                     return blnReturn;
             }
@@ -388,7 +389,7 @@ namespace valvolor
             // Track# 2
             if (oForm.IsReplaceProcedures())
             {
-                if (!_CompareTrack(rowRail["LRTill"].ToString(), oForm.GetProceduresDesc(), oForm.IsProceduresContains(),
+                if (!_CompareTrack(rowRail["LRTill"].ToString(), oForm.GetProceduresDesc(), !oForm.IsProceduresContains(),
                     oForm.IsProceduresDelete()))
                     return blnReturn;
             }
@@ -414,10 +415,10 @@ namespace valvolor
             {
                 if (blnFilterTypeExact)
                     // exakt
-                    blnMatch = strTrack.ToLower().Contains(strFilter.ToLower());
+                    blnMatch = (strTrack.ToLower() == strFilter.ToLower());
                 else
                     // "ungefär"
-                    blnMatch = (strTrack.ToLower() == strFilter.ToLower());
+                    blnMatch = strTrack.ToLower().Contains(strFilter.ToLower());
 
                 if (!blnNegation)
                 {
