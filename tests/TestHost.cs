@@ -58,11 +58,12 @@ internal static class TestHost
         throw new ArgumentException("no button " + buttonName);
     }
 
-    /// <summary>Answers the record picker with the row whose key is key, or with all rows where key is null.</summary>
+    /// <summary>Answers the record picker with the row whose key is key, or with all rows where key is null (its check box must show).</summary>
     public static void Pick(Form form, string key)
     {
         if (key == null)
         {
+            Xunit.Assert.True(Find<CheckBox>(form, "WoTSStatus").Visible);
             Find<CheckBox>(form, "WoTSStatus").Checked = true;
         }
         else

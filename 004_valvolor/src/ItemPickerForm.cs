@@ -95,7 +95,7 @@ internal sealed partial class ItemPickerForm : Form
         WoTSDG.AutoGenerateColumns = false;
         WoTSDG.DataSource = SelecBindSrc;
         
-        if (SelecBindSrc.Count > 1)
+        if (SelecBindSrc.Count > 0)
         {
             WoTSHeadline.Text = "Open template to modify data in the listed info offices. If a file already exists, it will be overwritten.";
         }

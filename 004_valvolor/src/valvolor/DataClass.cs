@@ -112,6 +112,7 @@ namespace valvolor
             catch (Exception ex)
             {
                 ErrorMessage = string.Format("Gagal Copy File: {0}", ex.Message);
+                return functionReturnValue;
             }
             File.SetAttributes(TargetFile, FileAttributes.Normal);
 
