@@ -118,4 +118,13 @@ public class Plugin001Tests
         Assert.False(plugin.DoWork(ref fileName, Settings("")));
         Assert.Equal("Üres TAJ szam! (Guid)", plugin.ErrorMessage);
     }
+
+    [Fact]
+    public void MissingInputFileFailsWithMessage()
+    {
+        string fileName = Path.Combine(dir, "missing.txt");
+        plugin.ProgramSettings = "<program><SETTING><SETTINGPATH>" + dir + "</SETTINGPATH></SETTING></program>";
+        Assert.False(plugin.DoWork(ref fileName, Settings("")));
+        Assert.StartsWith("Nem sikerült a fájl replikálása", plugin.ErrorMessage);
+    }
 }
