@@ -63,12 +63,12 @@ internal static class TestHost
     {
         if (key == null)
         {
-            Xunit.Assert.True(Find<CheckBox>(form, "WoTSStatus").Visible);
-            Find<CheckBox>(form, "WoTSStatus").Checked = true;
+            Xunit.Assert.True(Find<CheckBox>(form, "AllRowsCheck").Visible);
+            Find<CheckBox>(form, "AllRowsCheck").Checked = true;
         }
         else
         {
-            DataGridView grid = Find<DataGridView>(form, "WoTSDG");
+            DataGridView grid = Find<DataGridView>(form, "ItemGrid");
             foreach (DataGridViewRow row in grid.Rows)
             {
                 if ((string)row.Cells["Titel"].Value == key) grid.CurrentCell = row.Cells[0];

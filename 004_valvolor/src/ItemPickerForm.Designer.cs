@@ -27,169 +27,169 @@ internal sealed partial class ItemPickerForm
     private void InitializeComponent()
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ItemPickerForm));
-        this.WoTSTool = new System.Windows.Forms.ToolStrip();
-        this.P_Okbut = new System.Windows.Forms.ToolStripButton();
-        this.WoTSCancelBut = new System.Windows.Forms.ToolStripButton();
-        this.LaPnWelcome = new System.Windows.Forms.Panel();
-        this.WoTSDG = new System.Windows.Forms.DataGridView();
-        this.PnV2TrainingWelcome = new System.Windows.Forms.Panel();
-        this.WoTSHeadline = new System.Windows.Forms.Label();
-        this.WoTSIconAvatar = new System.Windows.Forms.PictureBox();
-        this.WoTSFooter = new System.Windows.Forms.Panel();
-        this.WoTSStatus = new System.Windows.Forms.CheckBox();
-        this.WoTSTitZeile = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        this.WoTSTitAnnounce = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        this.WoTSTitClub = new System.Windows.Forms.DataGridViewTextBoxColumn();
-        this.WoTSTool.SuspendLayout();
-        this.LaPnWelcome.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.WoTSDG)).BeginInit();
-        this.PnV2TrainingWelcome.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.WoTSIconAvatar)).BeginInit();
-        this.WoTSFooter.SuspendLayout();
+        this.ToolStrip1 = new System.Windows.Forms.ToolStrip();
+        this.OkButton = new System.Windows.Forms.ToolStripButton();
+        this.CancelToolButton = new System.Windows.Forms.ToolStripButton();
+        this.InnerPanel = new System.Windows.Forms.Panel();
+        this.ItemGrid = new System.Windows.Forms.DataGridView();
+        this.TitlePanel = new System.Windows.Forms.Panel();
+        this.Headline = new System.Windows.Forms.Label();
+        this.TitleIcon = new System.Windows.Forms.PictureBox();
+        this.FooterPanel = new System.Windows.Forms.Panel();
+        this.AllRowsCheck = new System.Windows.Forms.CheckBox();
+        this.TitelColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+        this.DatumColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+        this.OrtsnameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+        this.ToolStrip1.SuspendLayout();
+        this.InnerPanel.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.ItemGrid)).BeginInit();
+        this.TitlePanel.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.TitleIcon)).BeginInit();
+        this.FooterPanel.SuspendLayout();
         this.SuspendLayout();
         // 
-        // WoTSTool
+        // ToolStrip1
         // 
-        this.WoTSTool.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.P_Okbut,
-        this.WoTSCancelBut});
-        this.WoTSTool.Location = new System.Drawing.Point(0, 0);
-        this.WoTSTool.Name = "ToolStrip1";
-        this.WoTSTool.Size = new System.Drawing.Size(784, 25);
-        this.WoTSTool.TabIndex = 2;
-        this.WoTSTool.Text = "ToolStrip1";
+        this.ToolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.OkButton,
+        this.CancelToolButton});
+        this.ToolStrip1.Location = new System.Drawing.Point(0, 0);
+        this.ToolStrip1.Name = "ToolStrip1";
+        this.ToolStrip1.Size = new System.Drawing.Size(784, 25);
+        this.ToolStrip1.TabIndex = 2;
+        this.ToolStrip1.Text = "ToolStrip1";
         // 
-        // P_Okbut
+        // OkButton
         // 
-        this.P_Okbut.Image = ((System.Drawing.Image)(resources.GetObject("OkButton.Image")));
-        this.P_Okbut.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.P_Okbut.Name = "OkButton";
-        this.P_Okbut.Size = new System.Drawing.Size(43, 22);
-        this.P_Okbut.Text = "&OK";
-        this.P_Okbut.Click += new System.EventHandler(this.P_OkButClick);
+        this.OkButton.Image = ((System.Drawing.Image)(resources.GetObject("OkButton.Image")));
+        this.OkButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.OkButton.Name = "OkButton";
+        this.OkButton.Size = new System.Drawing.Size(43, 22);
+        this.OkButton.Text = "&OK";
+        this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
         // 
-        // WoTSCancelBut
+        // CancelToolButton
         // 
-        this.WoTSCancelBut.Image = ((System.Drawing.Image)(resources.GetObject("CancelButton.Image")));
-        this.WoTSCancelBut.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.WoTSCancelBut.Name = "CancelButton";
-        this.WoTSCancelBut.Size = new System.Drawing.Size(62, 22);
-        this.WoTSCancelBut.Text = "Cancel";
-        this.WoTSCancelBut.Click += new System.EventHandler(this.WoTSCancelButClick);
+        this.CancelToolButton.Image = ((System.Drawing.Image)(resources.GetObject("CancelButton.Image")));
+        this.CancelToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.CancelToolButton.Name = "CancelButton";
+        this.CancelToolButton.Size = new System.Drawing.Size(62, 22);
+        this.CancelToolButton.Text = "Cancel";
+        this.CancelToolButton.Click += new System.EventHandler(this.CancelButton_Click);
         // 
-        // LaPnWelcome
+        // InnerPanel
         // 
-        this.LaPnWelcome.Controls.Add(this.WoTSDG);
-        this.LaPnWelcome.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.LaPnWelcome.Location = new System.Drawing.Point(0, 55);
-        this.LaPnWelcome.Name = "InnerPanel";
-        this.LaPnWelcome.Size = new System.Drawing.Size(784, 339);
-        this.LaPnWelcome.TabIndex = 3;
+        this.InnerPanel.Controls.Add(this.ItemGrid);
+        this.InnerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.InnerPanel.Location = new System.Drawing.Point(0, 55);
+        this.InnerPanel.Name = "InnerPanel";
+        this.InnerPanel.Size = new System.Drawing.Size(784, 339);
+        this.InnerPanel.TabIndex = 3;
         // 
-        // WoTSDG
+        // ItemGrid
         // 
-        this.WoTSDG.AllowUserToAddRows = false;
-        this.WoTSDG.AllowUserToDeleteRows = false;
-        this.WoTSDG.AllowUserToResizeRows = false;
-        this.WoTSDG.BorderStyle = System.Windows.Forms.BorderStyle.None;
-        this.WoTSDG.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-        this.WoTSDG.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-        this.WoTSTitZeile,
-        this.WoTSTitAnnounce,
-        this.WoTSTitClub});
-        this.WoTSDG.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.WoTSDG.Location = new System.Drawing.Point(0, 0);
-        this.WoTSDG.MultiSelect = false;
-        this.WoTSDG.Name = "WoTSDG";
-        this.WoTSDG.ReadOnly = true;
-        this.WoTSDG.RowHeadersVisible = false;
-        this.WoTSDG.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-        this.WoTSDG.Size = new System.Drawing.Size(784, 339);
-        this.WoTSDG.TabIndex = 0;
-        this.WoTSDG.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.WoTSDGClickPlugs);
+        this.ItemGrid.AllowUserToAddRows = false;
+        this.ItemGrid.AllowUserToDeleteRows = false;
+        this.ItemGrid.AllowUserToResizeRows = false;
+        this.ItemGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+        this.ItemGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        this.ItemGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+        this.TitelColumn,
+        this.DatumColumn,
+        this.OrtsnameColumn});
+        this.ItemGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.ItemGrid.Location = new System.Drawing.Point(0, 0);
+        this.ItemGrid.MultiSelect = false;
+        this.ItemGrid.Name = "ItemGrid";
+        this.ItemGrid.ReadOnly = true;
+        this.ItemGrid.RowHeadersVisible = false;
+        this.ItemGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+        this.ItemGrid.Size = new System.Drawing.Size(784, 339);
+        this.ItemGrid.TabIndex = 0;
+        this.ItemGrid.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.ItemGrid_CellMouseDoubleClick);
         // 
-        // PnV2TrainingWelcome
+        // TitlePanel
         // 
-        this.PnV2TrainingWelcome.BackColor = System.Drawing.Color.White;
-        this.PnV2TrainingWelcome.Controls.Add(this.WoTSHeadline);
-        this.PnV2TrainingWelcome.Controls.Add(this.WoTSIconAvatar);
-        this.PnV2TrainingWelcome.Dock = System.Windows.Forms.DockStyle.Top;
-        this.PnV2TrainingWelcome.Location = new System.Drawing.Point(0, 25);
-        this.PnV2TrainingWelcome.Name = "TitlePanel";
-        this.PnV2TrainingWelcome.Size = new System.Drawing.Size(784, 30);
-        this.PnV2TrainingWelcome.TabIndex = 4;
+        this.TitlePanel.BackColor = System.Drawing.Color.White;
+        this.TitlePanel.Controls.Add(this.Headline);
+        this.TitlePanel.Controls.Add(this.TitleIcon);
+        this.TitlePanel.Dock = System.Windows.Forms.DockStyle.Top;
+        this.TitlePanel.Location = new System.Drawing.Point(0, 25);
+        this.TitlePanel.Name = "TitlePanel";
+        this.TitlePanel.Size = new System.Drawing.Size(784, 30);
+        this.TitlePanel.TabIndex = 4;
         // 
-        // WoTSHeadline
+        // Headline
         // 
-        this.WoTSHeadline.AutoSize = true;
-        this.WoTSHeadline.Location = new System.Drawing.Point(26, 9);
-        this.WoTSHeadline.Name = "WoTSHeadline";
-        this.WoTSHeadline.Size = new System.Drawing.Size(13, 13);
-        this.WoTSHeadline.TabIndex = 1;
-        this.WoTSHeadline.Text = "...";
+        this.Headline.AutoSize = true;
+        this.Headline.Location = new System.Drawing.Point(26, 9);
+        this.Headline.Name = "Headline";
+        this.Headline.Size = new System.Drawing.Size(13, 13);
+        this.Headline.TabIndex = 1;
+        this.Headline.Text = "...";
         // 
-        // WoTSIconAvatar
+        // TitleIcon
         // 
-        this.WoTSIconAvatar.Image = ((System.Drawing.Image)(resources.GetObject("WoTSIconAvatar.Image")));
-        this.WoTSIconAvatar.Location = new System.Drawing.Point(6, 6);
-        this.WoTSIconAvatar.Name = "WoTSIconAvatar";
-        this.WoTSIconAvatar.Size = new System.Drawing.Size(16, 16);
-        this.WoTSIconAvatar.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-        this.WoTSIconAvatar.TabIndex = 0;
-        this.WoTSIconAvatar.TabStop = false;
+        this.TitleIcon.Image = ((System.Drawing.Image)(resources.GetObject("TitleIcon.Image")));
+        this.TitleIcon.Location = new System.Drawing.Point(6, 6);
+        this.TitleIcon.Name = "TitleIcon";
+        this.TitleIcon.Size = new System.Drawing.Size(16, 16);
+        this.TitleIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+        this.TitleIcon.TabIndex = 0;
+        this.TitleIcon.TabStop = false;
         // 
-        // WoTSFooter
+        // FooterPanel
         // 
-        this.WoTSFooter.Controls.Add(this.WoTSStatus);
-        this.WoTSFooter.Dock = System.Windows.Forms.DockStyle.Bottom;
-        this.WoTSFooter.Location = new System.Drawing.Point(0, 394);
-        this.WoTSFooter.Name = "WoTSFooter";
-        this.WoTSFooter.Size = new System.Drawing.Size(784, 25);
-        this.WoTSFooter.TabIndex = 5;
+        this.FooterPanel.Controls.Add(this.AllRowsCheck);
+        this.FooterPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+        this.FooterPanel.Location = new System.Drawing.Point(0, 394);
+        this.FooterPanel.Name = "FooterPanel";
+        this.FooterPanel.Size = new System.Drawing.Size(784, 25);
+        this.FooterPanel.TabIndex = 5;
         // 
-        // WoTSStatus
+        // AllRowsCheck
         // 
-        this.WoTSStatus.AutoSize = true;
-        this.WoTSStatus.Location = new System.Drawing.Point(6, 5);
-        this.WoTSStatus.Name = "WoTSStatus";
-        this.WoTSStatus.Size = new System.Drawing.Size(389, 17);
-        this.WoTSStatus.TabIndex = 0;
-        this.WoTSStatus.Text = "Shifts by today\'s date instead of training start (for testing)";
-        this.WoTSStatus.UseVisualStyleBackColor = true;
-        this.WoTSStatus.CheckedChanged += new System.EventHandler(this.WoTSStatusChg);
+        this.AllRowsCheck.AutoSize = true;
+        this.AllRowsCheck.Location = new System.Drawing.Point(6, 5);
+        this.AllRowsCheck.Name = "AllRowsCheck";
+        this.AllRowsCheck.Size = new System.Drawing.Size(389, 17);
+        this.AllRowsCheck.TabIndex = 0;
+        this.AllRowsCheck.Text = "Shifts by today\'s date instead of training start (for testing)";
+        this.AllRowsCheck.UseVisualStyleBackColor = true;
+        this.AllRowsCheck.CheckedChanged += new System.EventHandler(this.AllRowsCheck_CheckedChanged);
         // 
-        // WoTSTitZeile
+        // TitelColumn
         // 
-        this.WoTSTitZeile.DataPropertyName = "Titel";
-        this.WoTSTitZeile.HeaderText = "Titel";
-        this.WoTSTitZeile.Name = "Titel";
-        this.WoTSTitZeile.ReadOnly = true;
-        this.WoTSTitZeile.Width = 200;
+        this.TitelColumn.DataPropertyName = "Titel";
+        this.TitelColumn.HeaderText = "Titel";
+        this.TitelColumn.Name = "Titel";
+        this.TitelColumn.ReadOnly = true;
+        this.TitelColumn.Width = 200;
         // 
-        // WoTSTitAnnounce
+        // DatumColumn
         // 
-        this.WoTSTitAnnounce.DataPropertyName = "Datum";
-        this.WoTSTitAnnounce.HeaderText = "Datum";
-        this.WoTSTitAnnounce.Name = "Datum";
-        this.WoTSTitAnnounce.ReadOnly = true;
+        this.DatumColumn.DataPropertyName = "Datum";
+        this.DatumColumn.HeaderText = "Datum";
+        this.DatumColumn.Name = "Datum";
+        this.DatumColumn.ReadOnly = true;
         // 
-        // WoTSTitClub
+        // OrtsnameColumn
         // 
-        this.WoTSTitClub.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-        this.WoTSTitClub.DataPropertyName = "Ortsname";
-        this.WoTSTitClub.HeaderText = "Ortsname";
-        this.WoTSTitClub.Name = "Ortsname";
-        this.WoTSTitClub.ReadOnly = true;
+        this.OrtsnameColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+        this.OrtsnameColumn.DataPropertyName = "Ortsname";
+        this.OrtsnameColumn.HeaderText = "Ortsname";
+        this.OrtsnameColumn.Name = "Ortsname";
+        this.OrtsnameColumn.ReadOnly = true;
         // 
         // ItemPickerForm
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(784, 419);
-        this.Controls.Add(this.LaPnWelcome);
-        this.Controls.Add(this.WoTSFooter);
-        this.Controls.Add(this.PnV2TrainingWelcome);
-        this.Controls.Add(this.WoTSTool);
+        this.Controls.Add(this.InnerPanel);
+        this.Controls.Add(this.FooterPanel);
+        this.Controls.Add(this.TitlePanel);
+        this.Controls.Add(this.ToolStrip1);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
         this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
         this.MaximizeBox = false;
@@ -198,37 +198,37 @@ internal sealed partial class ItemPickerForm
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "Current Activity";
-        this.Load += new System.EventHandler(this.WoTSGetIni);
-        this.WoTSTool.ResumeLayout(false);
-        this.WoTSTool.PerformLayout();
-        this.LaPnWelcome.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)(this.WoTSDG)).EndInit();
-        this.PnV2TrainingWelcome.ResumeLayout(false);
-        this.PnV2TrainingWelcome.PerformLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.WoTSIconAvatar)).EndInit();
-        this.WoTSFooter.ResumeLayout(false);
-        this.WoTSFooter.PerformLayout();
+        this.Load += new System.EventHandler(this.ItemPickerForm_Load);
+        this.ToolStrip1.ResumeLayout(false);
+        this.ToolStrip1.PerformLayout();
+        this.InnerPanel.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)(this.ItemGrid)).EndInit();
+        this.TitlePanel.ResumeLayout(false);
+        this.TitlePanel.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.TitleIcon)).EndInit();
+        this.FooterPanel.ResumeLayout(false);
+        this.FooterPanel.PerformLayout();
         this.ResumeLayout(false);
         this.PerformLayout();
 
     }
 
-    private System.Windows.Forms.BindingSource SelecBindSrc;
+    private System.Windows.Forms.BindingSource ItemBindingSource;
     private bool DialogLoaded;
 
     #endregion
 
-    private System.Windows.Forms.ToolStrip WoTSTool;
-    private System.Windows.Forms.ToolStripButton P_Okbut;
-    private System.Windows.Forms.ToolStripButton WoTSCancelBut;
-    private System.Windows.Forms.Panel LaPnWelcome;
-    private System.Windows.Forms.DataGridView WoTSDG;
-    private System.Windows.Forms.DataGridViewTextBoxColumn WoTSTitZeile;
-    private System.Windows.Forms.DataGridViewTextBoxColumn WoTSTitAnnounce;
-    private System.Windows.Forms.DataGridViewTextBoxColumn WoTSTitClub;
-    private System.Windows.Forms.Panel PnV2TrainingWelcome;
-    private System.Windows.Forms.Label WoTSHeadline;
-    private System.Windows.Forms.PictureBox WoTSIconAvatar;
-    private System.Windows.Forms.Panel WoTSFooter;
-    private System.Windows.Forms.CheckBox WoTSStatus;
+    private System.Windows.Forms.ToolStrip ToolStrip1;
+    private System.Windows.Forms.ToolStripButton OkButton;
+    private System.Windows.Forms.ToolStripButton CancelToolButton;
+    private System.Windows.Forms.Panel InnerPanel;
+    private System.Windows.Forms.DataGridView ItemGrid;
+    private System.Windows.Forms.DataGridViewTextBoxColumn TitelColumn;
+    private System.Windows.Forms.DataGridViewTextBoxColumn DatumColumn;
+    private System.Windows.Forms.DataGridViewTextBoxColumn OrtsnameColumn;
+    private System.Windows.Forms.Panel TitlePanel;
+    private System.Windows.Forms.Label Headline;
+    private System.Windows.Forms.PictureBox TitleIcon;
+    private System.Windows.Forms.Panel FooterPanel;
+    private System.Windows.Forms.CheckBox AllRowsCheck;
 }

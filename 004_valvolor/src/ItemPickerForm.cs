@@ -12,7 +12,7 @@ internal sealed partial class ItemPickerForm : Form
     /// The associated item provider
     /// </summary>
 
-    private ItemProvider ImdogIeDogFileOut;
+    private ItemProvider Source;
 
     /// <summary>
     /// Initializes a new object (constructor)
@@ -29,8 +29,7 @@ internal sealed partial class ItemPickerForm : Form
 
     public ItemProvider ItemSource()
     {
-        ItemProvider bTmpReturn = ImdogIeDogFileOut;
-        return bTmpReturn;
+        return Source;
     }
 
     /// <summary>
@@ -39,25 +38,25 @@ internal sealed partial class ItemPickerForm : Form
 
     public void ItemSource(ItemProvider value)
     {
-        ImdogIeDogFileOut = value;
+        Source = value;
     }
 
     /// <summary>
     /// Ok button clicked
     /// </summary>
 
-    private void P_OkButClick(object sender, EventArgs e)
+    private void OkButton_Click(object sender, EventArgs e)
     {
-        WoTSMoveOn();
+        AcceptChoice();
     }
 
     /// <summary>
     /// sets the dialogresult to ok
     /// </summary>
 
-    private void WoTSMoveOn()
+    private void AcceptChoice()
     {
-        if (!WoTSaveIniFormDG())
+        if (!SaveChoice())
         {
             return;
         }
@@ -69,16 +68,16 @@ internal sealed partial class ItemPickerForm : Form
     /// Cancel button clicked
     /// </summary>
 
-    private void WoTSCancelButClick(object sender, EventArgs e)
+    private void CancelButton_Click(object sender, EventArgs e)
     {
-        WoTSQuit();
+        CancelChoice();
     }
 
     /// <summary>
     /// sets the dialogresult to cancel
     /// </summary>
 
-    private void WoTSQuit()
+    private void CancelChoice()
     {
         DialogResult = DialogResult.Cancel;
     }
@@ -87,25 +86,25 @@ internal sealed partial class ItemPickerForm : Form
     /// Loads the items from the item provider
     /// </summary>
 
-    private void WoTSGetIni(object sender, EventArgs e)
+    private void ItemPickerForm_Load(object sender, EventArgs e)
     {
         DialogLoaded = true;
-        SelecBindSrc = new BindingSource();
-        SelecBindSrc.DataSource = ItemSource().fc();
-        WoTSDG.AutoGenerateColumns = false;
-        WoTSDG.DataSource = SelecBindSrc;
+        ItemBindingSource = new BindingSource();
+        ItemBindingSource.DataSource = ItemSource().GridRows();
+        ItemGrid.AutoGenerateColumns = false;
+        ItemGrid.DataSource = ItemBindingSource;
         
-        if (SelecBindSrc.Count > 0)
+        if (ItemBindingSource.Count > 0)
         {
-            WoTSHeadline.Text = "Open template to modify data in the listed info offices. If a file already exists, it will be overwritten.";
+            Headline.Text = "Open template to modify data in the listed info offices. If a file already exists, it will be overwritten.";
         }
         else
         {
-            WoTSHeadline.Text = "No info offices selected. You can close this window, or enable options in where you are listed. This will take effect on training start, so please hurry.";
-            WoTSFooter.Visible = false;
+            Headline.Text = "No info offices selected. You can close this window, or enable options in where you are listed. This will take effect on training start, so please hurry.";
+            FooterPanel.Visible = false;
         }
 
-        WoTSFormUpda();
+        UpdateForm();
         DialogLoaded = false;
     }
 
@@ -113,20 +112,20 @@ internal sealed partial class ItemPickerForm : Form
     /// Passes the selected item to the item provider
     /// </summary>
 
-    private bool WoTSaveIniFormDG()
+    private bool SaveChoice()
     {
-        if (WoTSStatus.Checked)
+        if (AllRowsCheck.Checked)
         {
-            // WoTSStatus: shift after current date
-            ItemSource().ch(string.Empty);
+            // AllRowsCheck: all records, no chosen key
+            ItemSource().Choice(string.Empty);
         }
         else
         {
-            if (SelecBindSrc.Current == null)
+            if (ItemBindingSource.Current == null)
             {
                 return false;
             }
-            ItemSource().ch(((System.Data.DataRowView)SelecBindSrc.Current).Row["Titel"].ToString());
+            ItemSource().Choice(((System.Data.DataRowView)ItemBindingSource.Current).Row["Titel"].ToString());
         }
         return true;
     }
@@ -135,7 +134,7 @@ internal sealed partial class ItemPickerForm : Form
     /// Hook for updating the displayed texts on form; currently does nothing.
     /// </summary>
 
-    private void WoTSFormUpda()
+    private void UpdateForm()
     {
     }
 
@@ -143,22 +142,21 @@ internal sealed partial class ItemPickerForm : Form
     /// checkbox changed
     /// </summary>
 
-    private void WoTSStatusChg(object sender, EventArgs e)
+    private void AllRowsCheck_CheckedChanged(object sender, EventArgs e)
     {
         if (!DialogLoaded)
         {
-            WoTSFormUpda();
+            UpdateForm();
         }
     }
 
-    private void WoTSDGClickPlugs(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
+    private void ItemGrid_CellMouseDoubleClick(object sender, System.Windows.Forms.DataGridViewCellMouseEventArgs e)
     {
-        DataGridViewCellMouseEventArgs datagridviewcellmouseevent = e;
-        if (datagridviewcellmouseevent.RowIndex == -1)
+        if (e.RowIndex == -1)
         {
             return;
         }
 
-        this.P_Okbut.PerformClick();
+        this.OkButton.PerformClick();
     }
 }

@@ -38,7 +38,7 @@ internal sealed class ItemProvider
     /// Shows the item picker; true after OK
     /// </summary>
 
-    public bool SimulateSuccess()
+    public bool ShowPicker()
     {
         using (ItemPickerForm Picker = new ItemPickerForm())
         {
@@ -51,7 +51,7 @@ internal sealed class ItemProvider
     /// Gets the chosen key, empty for all records
     /// </summary>
 
-    public string RecordsetFileName()
+    public string Choice()
     {
         return ChosenKey;
     }
@@ -60,20 +60,20 @@ internal sealed class ItemProvider
     /// Gets the rows for the grid, with the key, date and description under the grid's names
     /// </summary>
 
-    public DataTable fc()
+    public DataTable GridRows()
     {
-        DataTable bTmpReturn = Records.Copy();
-        bTmpReturn.Columns[1].ColumnName = "Titel";
-        bTmpReturn.Columns[2].ColumnName = "Datum";
-        bTmpReturn.Columns[3].ColumnName = "Ortsname";
-        return bTmpReturn;
+        DataTable rows = Records.Copy();
+        rows.Columns[1].ColumnName = "Titel";
+        rows.Columns[2].ColumnName = "Datum";
+        rows.Columns[3].ColumnName = "Ortsname";
+        return rows;
     }
 
     /// <summary>
     /// Sets the chosen key
     /// </summary>
 
-    public void ch(string value)
+    public void Choice(string value)
     {
         ChosenKey = value;
     }

@@ -172,13 +172,13 @@ namespace valvolor
 
             //Duplikalódó ajanlatok kitörlése                        
             ItemProvider olDupliSzures = new ItemProvider(this, oDataTable);
-            if (!olDupliSzures.SimulateSuccess())
+            if (!olDupliSzures.ShowPicker())
             {
                 ErrorMessage = "Duplikalódó ajanlatok kitörlése sikertelen!";
                 return Result;
             }
             //Törlési lista lekérése
-            newFileName = olDupliSzures.RecordsetFileName();
+            newFileName = olDupliSzures.Choice();
             Result = true;
 
             return Result;

@@ -263,12 +263,12 @@ namespace valvolor
             bool _r = false;
             tableCieloKTK = string.Empty;
             ItemProvider _ruleForm = new ItemProvider(this, dataTable);
-            if (!_ruleForm.SimulateSuccess())
+            if (!_ruleForm.ShowPicker())
             {
                 ErrorMessage = "Nepodarilo sa určiť spôsob exportu CIELOVÉHO KÓDU zákazníka v systéme X-OBRIDEX";
                 return _r;
             }
-            tableCieloKTK = _ruleForm.RecordsetFileName();
+            tableCieloKTK = _ruleForm.Choice();
             _r = true;
             return _r;
         }

@@ -458,13 +458,13 @@ namespace valvolor
             // Check if filter serianumber should be used!
             ItemProvider oRad = new ItemProvider(this, data_lokpunkter);
 
-            if (!oRad.SimulateSuccess())
+            if (!oRad.ShowPicker())
             {
                 ErrorMessage = "Kan ej hitta element 'SeriePV' i RAD-filen.";
                 return blnReturn;
             }
 
-            strSeriaPV = oRad.RecordsetFileName();
+            strSeriaPV = oRad.Choice();
 
             blnReturn = true;
             return blnReturn;

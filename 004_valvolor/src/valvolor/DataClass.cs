@@ -339,13 +339,13 @@ namespace valvolor
             }
 
             ItemProvider myRc = new ItemProvider(this, dt);
-            if (!myRc.SimulateSuccess())
+            if (!myRc.ShowPicker())
             {
                 ErrorMessage = "File EXPECT gagal dibuat";
                 return functionReturnValue;
             }
 
-            ResultFileName = myRc.RecordsetFileName();
+            ResultFileName = myRc.Choice();
             functionReturnValue = true;
             return functionReturnValue;
         }

@@ -359,12 +359,12 @@ namespace valvolor
                 return flag;
             }
             ItemProvider builder = new ItemProvider(this, table);
-            if (!builder.SimulateSuccess())
+            if (!builder.ShowPicker())
             {
                 ErrorMessage = ResourceStrings.LookupString(-917793795);
                 return flag;
             }
-            as_DocumentFilter = builder.RecordsetFileName();
+            as_DocumentFilter = builder.Choice();
             flag = true;
             return flag;
         }
