@@ -21,7 +21,7 @@ public class Plugin004Tests
         Assert.True(TestHost.Answer(form =>
         {
             heading = TestHost.Find<Label>(form, "labHeading").Text;
-            TestHost.Find<CheckBox>(form, "checkiActivationStatus").Checked = true;
+            TestHost.Find<CheckBox>(form, "ActivationStatusCheck").Checked = true;
             TestHost.Click(form, "OkButton");
         }, () => plugin.ShowSettings(ref settings)));
         Assert.Equal("Open current plugin QUAVATO Dokumen Impor (1.0.0) ?", heading);
@@ -30,8 +30,8 @@ public class Plugin004Tests
         bool shown = false;
         Assert.False(TestHost.Answer(form =>
         {
-            shown = TestHost.Find<CheckBox>(form, "checkiActivationStatus").Checked;
-            TestHost.Find<CheckBox>(form, "checkiActivationStatus").Checked = false;
+            shown = TestHost.Find<CheckBox>(form, "ActivationStatusCheck").Checked;
+            TestHost.Find<CheckBox>(form, "ActivationStatusCheck").Checked = false;
             TestHost.Click(form, "CancelButton");
         }, () => plugin.ShowSettings(ref settings)));
         Assert.True(shown);

@@ -10,10 +10,10 @@ internal sealed class PluginConfig
     private valvolor.DataClass PluginInstance;
 
     /// <summary>
-    /// Path of the configuration
+    /// Text of the configuration
     /// </summary>
     
-    private string PluginConfigPath;
+    private string PluginConfigText;
 
     /// <summary>
     /// Whether plugin is enabled
@@ -56,21 +56,21 @@ internal sealed class PluginConfig
     }
 
     /// <summary>
-    /// Gets the path of the configuration
+    /// Gets the text of the configuration
     /// </summary>
 
-    public string ConfigPath()
+    public string ConfigText()
     {
-        return this.PluginConfigPath;
+        return this.PluginConfigText;
     }
 
     /// <summary>
-    /// Sets the path of the configuration
+    /// Sets the text of the configuration
     /// </summary>
 
-    public void ConfigPath(string a)
+    public void ConfigText(string value)
     {
-        this.PluginConfigPath = a;
+        this.PluginConfigText = value;
     }
 
     /// <summary>
@@ -85,9 +85,9 @@ internal sealed class PluginConfig
     /// <summary>
     /// Sets whether plugin is enabled
     /// </summary>
-    public void IsEnabled(bool a)
+    public void IsEnabled(bool value)
     {
-        this.PluginEnabled = a;
+        this.PluginEnabled = value;
     }
 
     /// <summary>
@@ -96,36 +96,34 @@ internal sealed class PluginConfig
 
     public bool ShowEditor()
     {
-        bool bDefPickerReturn = false;
+        bool result = false;
 
-        if (!LoadConfig(ConfigPath()))
+        if (!LoadConfig(ConfigText()))
         {
-            return bDefPickerReturn;
+            return result;
         }
 
-        using (PluginConfigForm newUninstPlugDiag = new PluginConfigForm())
+        using (PluginConfigForm dialog = new PluginConfigForm())
         {
-            newUninstPlugDiag.Config(this);
+            dialog.Config(this);
 
-            if (newUninstPlugDiag.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                bool DefaultCheckboxState = SaveConfig();
-
-                bDefPickerReturn = DefaultCheckboxState;
+                result = SaveConfig();
             }
         }
 
-        return bDefPickerReturn;
+        return result;
     }
 
     /// <summary>
     /// Reads the plugin state from the configuration
     /// </summary>
 
-    public bool LoadConfig(string a)
+    public bool LoadConfig(string value)
     {
-        ConfigPath(a);
-        XmlConfig c = new XmlConfig(ConfigPath(), false);
+        ConfigText(value);
+        XmlConfig c = new XmlConfig(ConfigText(), false);
         IsEnabled(c.ReadBool(this.PluginSection, "PluginHumanVersion", false));
 
         return true;
@@ -143,7 +141,7 @@ internal sealed class PluginConfig
         c.WriteBool(this.PluginSection, "PluginHumanVersion", IsEnabled(), false);
         c.Save();
 
-        ConfigPath(c.GetXml());
+        ConfigText(c.GetXml());
 
         return true;
     }

@@ -7,14 +7,14 @@ internal sealed partial class PluginConfigForm
 
     private System.Windows.Forms.ToolStrip ToolStrip1;
     private System.Windows.Forms.ToolStripButton OkButton;
-    private System.Windows.Forms.ToolStripButton CancelButton;
+    private System.Windows.Forms.ToolStripButton CancelToolButton;
     private System.Windows.Forms.Panel InnerPanel;
     private System.Windows.Forms.Panel TitlePanel;
     private System.Windows.Forms.Label labHeading;
-    private System.Windows.Forms.Label LabeliActivation;
+    private System.Windows.Forms.Label LabelActivation;
     private System.Windows.Forms.TextBox InfoText;
     private System.Windows.Forms.Label LabelInfo; 
-    private System.Windows.Forms.CheckBox checkiActivationStatus;
+    private System.Windows.Forms.CheckBox ActivationStatusCheck;
 
     /// <summary>
     /// Clean up any resources being used.
@@ -40,12 +40,12 @@ internal sealed partial class PluginConfigForm
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PluginConfigForm));
         this.ToolStrip1 = new System.Windows.Forms.ToolStrip();
         this.OkButton = new System.Windows.Forms.ToolStripButton();
-        this.CancelButton = new System.Windows.Forms.ToolStripButton();
+        this.CancelToolButton = new System.Windows.Forms.ToolStripButton();
         this.InnerPanel = new System.Windows.Forms.Panel();
-        this.LabeliActivation = new System.Windows.Forms.Label();
+        this.LabelActivation = new System.Windows.Forms.Label();
         this.InfoText = new System.Windows.Forms.TextBox();
         this.LabelInfo = new System.Windows.Forms.Label();
-        this.checkiActivationStatus = new System.Windows.Forms.CheckBox();
+        this.ActivationStatusCheck = new System.Windows.Forms.CheckBox();
         this.TitlePanel = new System.Windows.Forms.Panel();
         this.labHeading = new System.Windows.Forms.Label();
         this.ToolStrip1.SuspendLayout();
@@ -57,7 +57,7 @@ internal sealed partial class PluginConfigForm
         //
         this.ToolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.OkButton,
-        this.CancelButton});
+        this.CancelToolButton});
         this.ToolStrip1.Location = new System.Drawing.Point(0, 0);
         this.ToolStrip1.Name = "ToolStrip1";
         this.ToolStrip1.Size = new System.Drawing.Size(441, 25);
@@ -75,35 +75,35 @@ internal sealed partial class PluginConfigForm
         //
         // CancelButton
         //
-        this.CancelButton.Image = ((System.Drawing.Image)(resources.GetObject("CancelButton.Image")));
-        this.CancelButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.CancelButton.Name = "CancelButton";
-        this.CancelButton.Size = new System.Drawing.Size(57, 22);
-        this.CancelButton.Text = "Cancel";
-        this.CancelButton.Click += new System.EventHandler(this.Btn_Cancel_Click);
+        this.CancelToolButton.Image = ((System.Drawing.Image)(resources.GetObject("CancelButton.Image")));
+        this.CancelToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.CancelToolButton.Name = "CancelButton";
+        this.CancelToolButton.Size = new System.Drawing.Size(57, 22);
+        this.CancelToolButton.Text = "Cancel";
+        this.CancelToolButton.Click += new System.EventHandler(this.Btn_Cancel_Click);
         //
         // InnerPanel
         //
-        this.InnerPanel.Controls.Add(this.LabeliActivation);
+        this.InnerPanel.Controls.Add(this.LabelActivation);
         this.InnerPanel.Controls.Add(this.InfoText);
         this.InnerPanel.Controls.Add(this.LabelInfo);
-        this.InnerPanel.Controls.Add(this.checkiActivationStatus);
+        this.InnerPanel.Controls.Add(this.ActivationStatusCheck);
         this.InnerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
         this.InnerPanel.Location = new System.Drawing.Point(0, 49);
         this.InnerPanel.Name = "InnerPanel";
         this.InnerPanel.Size = new System.Drawing.Size(441, 212);
         this.InnerPanel.TabIndex = 2;
         //
-        // LabeliActivation
+        // LabelActivation
         //
-        this.LabeliActivation.AutoSize = true;
-        this.LabeliActivation.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-        this.LabeliActivation.ForeColor = System.Drawing.Color.SteelBlue;
-        this.LabeliActivation.Location = new System.Drawing.Point(6, 164);
-        this.LabeliActivation.Name = "LabeliActivation";
-        this.LabeliActivation.Size = new System.Drawing.Size(66, 13);
-        this.LabeliActivation.TabIndex = 3;
-        this.LabeliActivation.Text = "Plugin-Status:";
+        this.LabelActivation.AutoSize = true;
+        this.LabelActivation.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        this.LabelActivation.ForeColor = System.Drawing.Color.SteelBlue;
+        this.LabelActivation.Location = new System.Drawing.Point(6, 164);
+        this.LabelActivation.Name = "LabelActivation";
+        this.LabelActivation.Size = new System.Drawing.Size(66, 13);
+        this.LabelActivation.TabIndex = 3;
+        this.LabelActivation.Text = "Plugin-Status:";
         //
         // InfoText
         //
@@ -127,16 +127,16 @@ internal sealed partial class PluginConfigForm
         this.LabelInfo.TabIndex = 1;
         this.LabelInfo.Text = "Current plugin state:";
         //
-        // checkiActivationStatus
+        // ActivationStatusCheck
         //
-        this.checkiActivationStatus.AutoSize = true;
-        this.checkiActivationStatus.Location = new System.Drawing.Point(12, 180);
-        this.checkiActivationStatus.Name = "checkiActivationStatus";
-        this.checkiActivationStatus.Size = new System.Drawing.Size(391, 17);
-        this.checkiActivationStatus.TabIndex = 0;
-        this.checkiActivationStatus.Text = "Activate plugin";
-        this.checkiActivationStatus.UseVisualStyleBackColor = true;
-        this.checkiActivationStatus.CheckedChanged += new System.EventHandler(this.Check1_CheckedChanged);
+        this.ActivationStatusCheck.AutoSize = true;
+        this.ActivationStatusCheck.Location = new System.Drawing.Point(12, 180);
+        this.ActivationStatusCheck.Name = "ActivationStatusCheck";
+        this.ActivationStatusCheck.Size = new System.Drawing.Size(391, 17);
+        this.ActivationStatusCheck.TabIndex = 0;
+        this.ActivationStatusCheck.Text = "Activate plugin";
+        this.ActivationStatusCheck.UseVisualStyleBackColor = true;
+        this.ActivationStatusCheck.CheckedChanged += new System.EventHandler(this.ActivationStatusCheck_CheckedChanged);
         //
         // TitlePanel
         //
@@ -175,7 +175,7 @@ internal sealed partial class PluginConfigForm
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "Activation Plugin";
-        this.Load += new System.EventHandler(this.AdPlgName_Load);
+        this.Load += new System.EventHandler(this.PluginConfigForm_Load);
         this.ToolStrip1.ResumeLayout(false);
         this.ToolStrip1.PerformLayout();
         this.InnerPanel.ResumeLayout(false);

@@ -16,7 +16,7 @@ internal sealed partial class PluginConfigForm : Form
     /// The associated plugin configuration
     /// </summary>
 
-    private PluginConfig EnAdDefPicAdDefPic;
+    private PluginConfig Configuration;
 
     /// <summary>
     /// Initializes a new object (constructor)
@@ -33,8 +33,7 @@ internal sealed partial class PluginConfigForm : Form
 
     public PluginConfig Config()
     {
-        PluginConfig bTmpReturn = EnAdDefPicAdDefPic;
-        return bTmpReturn;
+        return Configuration;
     }
 
     /// <summary>
@@ -43,7 +42,7 @@ internal sealed partial class PluginConfigForm : Form
 
     public void Config(PluginConfig value)
     {
-        EnAdDefPicAdDefPic = value;
+        Configuration = value;
     }
 
     /// <summary>
@@ -52,16 +51,16 @@ internal sealed partial class PluginConfigForm : Form
 
     private void Btn_Ok_Click(object sender, EventArgs e)
     {
-        AdDefPiActivateThePlugin();
+        AcceptChanges();
     }
 
     /// <summary>
     /// Applies the changes and closes the dialog with OK
     /// </summary>
 
-    private void AdDefPiActivateThePlugin()
+    private void AcceptChanges()
     {
-        if (!EsPlgSetandMoveOnBut())
+        if (!SaveChanges())
         {
             return;
         }
@@ -75,14 +74,14 @@ internal sealed partial class PluginConfigForm : Form
 
     private void Btn_Cancel_Click(object sender, EventArgs e)
     {
-        PiCancelPluginloadBut();
+        CancelChanges();
     }
 
     /// <summary>
     /// sets the dialogresult to cancel - stop activation of plugin
     /// </summary>
 
-    private void PiCancelPluginloadBut()
+    private void CancelChanges()
     {
         DialogResult = DialogResult.Cancel;
     }
@@ -91,10 +90,10 @@ internal sealed partial class PluginConfigForm : Form
     /// Shows the plugin information when the form loads
     /// </summary>
 
-    private void AdPlgName_Load(object sender, EventArgs e)
+    private void PluginConfigForm_Load(object sender, EventArgs e)
     {
         DialogLoaded = true;
-        EnPlgVerText();
+        ShowPluginInfo();
         DialogLoaded = false;
     }
 
@@ -102,12 +101,12 @@ internal sealed partial class PluginConfigForm : Form
     /// Sets plugin information on form. Called at loading time.
     /// </summary>
 
-    private bool EnPlgVerText()
+    private bool ShowPluginInfo()
     {
         labHeading.Text = string.Format("Open current plugin {0} ({1}) ?", Config().Data().PluginName, Config().Data().PluginHumanVersion);
-        checkiActivationStatus.Checked = Config().IsEnabled();
+        ActivationStatusCheck.Checked = Config().IsEnabled();
 
-        AdDefPicUpdateForm();
+        UpdateForm();
 
         return true;
     }
@@ -116,9 +115,9 @@ internal sealed partial class PluginConfigForm : Form
     /// Makes changes to plugin
     /// </summary>
 
-    private bool EsPlgSetandMoveOnBut()
+    private bool SaveChanges()
     {
-        Config().IsEnabled(checkiActivationStatus.Checked);
+        Config().IsEnabled(ActivationStatusCheck.Checked);
 
         return true;
     }
@@ -127,7 +126,7 @@ internal sealed partial class PluginConfigForm : Form
     /// Hook for updating the displayed texts on form; currently does nothing.
     /// </summary>
 
-    private void AdDefPicUpdateForm()
+    private void UpdateForm()
     {
     }
 
@@ -135,11 +134,11 @@ internal sealed partial class PluginConfigForm : Form
     /// checkbox changed
     /// </summary>
 
-    private void Check1_CheckedChanged(object sender, EventArgs e)
+    private void ActivationStatusCheck_CheckedChanged(object sender, EventArgs e)
     {
         if (!DialogLoaded)
         {
-            AdDefPicUpdateForm();
+            UpdateForm();
         }
     }
 }

@@ -67,10 +67,10 @@ namespace valvolor
         {
             bool functionReturnValue = false;
             PluginConfig frmSettings = new PluginConfig(this);
-            frmSettings.ConfigPath(PluginSettings);
+            frmSettings.ConfigText(PluginSettings);
             if (frmSettings.ShowEditor())
             {
-                PluginSettings = frmSettings.ConfigPath();
+                PluginSettings = frmSettings.ConfigText();
                 functionReturnValue = true;
             }
             return functionReturnValue;
