@@ -5,13 +5,13 @@ internal partial class XmlConfig
 {
     #region --- Members ---
 
-    private String prefix;
+    private String settingsText;
     private Boolean useBom;
     private Boolean removeTableNameOnImport;
-    private XmlDocument objTransferSettings;
+    private XmlDocument document;
     private XmlElement rootElement;
-    private XmlNode transferStyles;
-    private XmlNode transferCollection;
+    private XmlNode sectionNode;
+    private XmlNode keyNode;
     private String tableName;
     private Boolean caseIgnore;
     private String defaultTableName;
@@ -19,7 +19,7 @@ internal partial class XmlConfig
     #endregion
 
     //--------------------------------------------------------
-    public XmlConfig(String noBOMFilename, String tableName, Boolean caseIgnore, Boolean removeTableNameOnImport)
+    public XmlConfig(String settingsText, String tableName, Boolean caseIgnore, Boolean removeTableNameOnImport)
     {
         if (String.IsNullOrEmpty(tableName))
             this.defaultTableName = "SHEET";
@@ -31,14 +31,14 @@ internal partial class XmlConfig
             this.defaultTableName = this.defaultTableName.ToLower();
 
         setTableName(String.Empty);
-        this.prefix = noBOMFilename;
+        this.settingsText = settingsText;
         this.removeTableNameOnImport = removeTableNameOnImport;
         createDOM();
     }
 
     //--------------------------------------------------------
-    public XmlConfig(String noBOMFilename, Boolean removeTableNameOnImport)
-        : this(noBOMFilename, String.Empty, false, removeTableNameOnImport)
+    public XmlConfig(String settingsText, Boolean removeTableNameOnImport)
+        : this(settingsText, String.Empty, false, removeTableNameOnImport)
     {
     }
 
@@ -56,37 +56,37 @@ internal partial class XmlConfig
     // The settings text is an XML document: root, section elements, key elements holding the values.
     private void createDOM()
     {
-        objTransferSettings = new XmlDocument();
-        if (!String.IsNullOrEmpty(this.prefix))
-            objTransferSettings.LoadXml(this.prefix);
+        document = new XmlDocument();
+        if (!String.IsNullOrEmpty(this.settingsText))
+            document.LoadXml(this.settingsText);
 
-        rootElement = objTransferSettings.DocumentElement;
+        rootElement = document.DocumentElement;
         if (rootElement == null)
         {
-            rootElement = objTransferSettings.CreateElement(this.tableName);
-            objTransferSettings.AppendChild(rootElement);
+            rootElement = document.CreateElement(this.tableName);
+            document.AppendChild(rootElement);
         }
     }
 
     //--------------------------------------------------------
-    public String MakeTag(String section, String key, String defaultValue)
+    public String ReadString(String section, String key, String defaultValue)
     {
-        transferStyles = rootElement[section];
-        if (transferStyles == null)
+        sectionNode = rootElement[section];
+        if (sectionNode == null)
             return defaultValue;
 
-        transferCollection = transferStyles[key];
-        if (transferCollection == null)
+        keyNode = sectionNode[key];
+        if (keyNode == null)
             return defaultValue;
 
-        return transferCollection.InnerText;
+        return keyNode.InnerText;
     }
 
     //--------------------------------------------------------
     public Boolean ReadBool(String section, String key, Boolean defaultValue)
     {
         Boolean value;
-        if (Boolean.TryParse(MakeTag(section, key, String.Empty), out value))
+        if (Boolean.TryParse(ReadString(section, key, String.Empty), out value))
             return value;
 
         return defaultValue;
@@ -96,21 +96,21 @@ internal partial class XmlConfig
     // The last argument is taken in the callers' form; every caller passes false.
     public void WriteBool(String section, String key, Boolean value, Boolean useBom)
     {
-        transferStyles = (XmlNode)rootElement[section] ?? rootElement.AppendChild(objTransferSettings.CreateElement(section));
-        transferCollection = (XmlNode)transferStyles[key] ?? transferStyles.AppendChild(objTransferSettings.CreateElement(key));
-        transferCollection.InnerText = value.ToString();
+        sectionNode = rootElement[section] ?? rootElement.AppendChild(document.CreateElement(section));
+        keyNode = sectionNode[key] ?? sectionNode.AppendChild(document.CreateElement(key));
+        keyNode.InnerText = value.ToString();
     }
 
     //--------------------------------------------------------
     // Writes the document back into the settings text.
     public void Save()
     {
-        this.prefix = objTransferSettings.OuterXml;
+        this.settingsText = document.OuterXml;
     }
 
     //--------------------------------------------------------
     public String GetXml()
     {
-        return this.prefix;
+        return this.settingsText;
     }
 } //class

@@ -7,7 +7,7 @@ internal sealed partial class XmlSettings
     #region :: Поля
 
     string configurationData;
-    bool keyFileItem;
+    bool removeTableNameOnImport;
     bool isReady;
 
     XmlDocument confXml;
@@ -15,53 +15,53 @@ internal sealed partial class XmlSettings
     XmlNode readNode;
     XmlNode targetNode;
 
-    string doubleQuote;
+    string defaultTableName;
 
-    bool isCloneMode;
+    bool caseIgnore;
 
-    string auxData;
+    string tableName;
 
     #endregion
 
-    public XmlSettings(string confData, string doubleQt, bool isClone, bool isKeyFileItem)
+    public XmlSettings(string confData, string tableName, bool caseIgnore, bool removeTableNameOnImport)
     {
-        if (string.IsNullOrEmpty(doubleQt))
+        if (string.IsNullOrEmpty(tableName))
         {
-            doubleQuote = "\"";
+            defaultTableName = "\"";
         }
         else
         {
-            doubleQuote = doubleQt;
+            defaultTableName = tableName;
         }
 
-        isCloneMode = isClone;
+        this.caseIgnore = caseIgnore;
 
-        if (isCloneMode) { doubleQuote = doubleQuote.ToLower(); }
+        if (this.caseIgnore) { defaultTableName = defaultTableName.ToLower(); }
         
-        ParseMe(string.Empty);
+        setTableName(string.Empty);
         
         configurationData = confData;
         
-        keyFileItem = isKeyFileItem;
+        this.removeTableNameOnImport = removeTableNameOnImport;
 
         BuildConfXML();
     }
 
-    public XmlSettings(string confData, bool isKeyFileItem)
-        : this(confData, string.Empty, false, isKeyFileItem)
+    public XmlSettings(string confData, bool removeTableNameOnImport)
+        : this(confData, string.Empty, false, removeTableNameOnImport)
     {
     }
 
     // Пустое имя означает имя по умолчанию; 005 только читает, поэтому имя элемента не задаётся.
-    void ParseMe(string auxName)
+    void setTableName(string tableName)
     {
-        if (string.IsNullOrEmpty(auxName))
+        if (string.IsNullOrEmpty(tableName))
         {
-            auxData = doubleQuote;
+            this.tableName = defaultTableName;
         }
         else
         {
-            auxData = auxName;
+            this.tableName = tableName;
         }
     }
 
@@ -75,7 +75,7 @@ internal sealed partial class XmlSettings
         isReady = confXMLRoot != null;
     }
 
-    public string GetInnerBlockByKeyName(string section, string key, string defaultValue)
+    public string ReadString(string section, string key, string defaultValue)
     {
         if (!isReady) { return defaultValue; }
 

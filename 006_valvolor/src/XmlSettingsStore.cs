@@ -3,7 +3,7 @@ using System.Xml;
 
 internal sealed partial class XmlSettingsStore
 {
-    private string m_p_OptionsFileName;
+    private string m_p_SettingsText;
 
     private bool m_p_IsEncrypted;
     private bool m_UseCaseInsensitiveKeys;
@@ -12,59 +12,59 @@ internal sealed partial class XmlSettingsStore
     private XmlNode m_p_CurrentNode;
     private XmlNode m_p_SectionNode;
 
-    private string m_p_Key;
+    private string m_p_RootName;
 
     private bool m_InsertParams;
-    private string m_p_EncryptionKey;
+    private string m_p_DefaultRootName;
 
     /// <summary>
-    /// Builds the store from settings text. An empty key falls back to a stored default, and
-    /// case-insensitive keys lowercase the key before Load reads anything.
+    /// Builds the store from settings text. An empty root name falls back to a stored default, and
+    /// case-insensitive keys lowercase the root name before Load reads anything.
     /// </summary>
-    public XmlSettingsStore(string as_p_FileName, string as_EncryptKey, bool ab_KeyCaseInsensitive, bool ab_InsertParams)
+    public XmlSettingsStore(string as_SettingsText, string as_RootName, bool ab_KeyCaseInsensitive, bool ab_InsertParams)
     {
-        if (string.IsNullOrEmpty(as_EncryptKey))
+        if (string.IsNullOrEmpty(as_RootName))
         {
-            m_p_EncryptionKey = ResourceStrings.LookupString(-917793004);
+            m_p_DefaultRootName = ResourceStrings.LookupString(-917793004);
         }
         else
         {
-            m_p_EncryptionKey = as_EncryptKey;
+            m_p_DefaultRootName = as_RootName;
         }
         m_UseCaseInsensitiveKeys = ab_KeyCaseInsensitive;
         if (m_UseCaseInsensitiveKeys)
         {
-            m_p_EncryptionKey = m_p_EncryptionKey.ToLower();
+            m_p_DefaultRootName = m_p_DefaultRootName.ToLower();
         }
-        // Initialize runs before the file name and insert flag are set, so it must not depend on
+        // Initialize runs before the settings text and insert flag are set, so it must not depend on
         // them.
         Initialize(string.Empty);
-        m_p_OptionsFileName = as_p_FileName;
+        m_p_SettingsText = as_SettingsText;
         m_InsertParams = ab_InsertParams;
         Load();
     }
 
     /// <summary>
-    /// Builds the store from settings text with the default key and case-sensitive keys.
+    /// Builds the store from settings text with the default root name and case-sensitive keys.
     /// </summary>
-    public XmlSettingsStore(string as_p_FileName, bool ab_InsertParams)
-        : this(as_p_FileName, string.Empty, false, ab_InsertParams)
+    public XmlSettingsStore(string as_SettingsText, bool ab_InsertParams)
+        : this(as_SettingsText, string.Empty, false, ab_InsertParams)
     {
     }
 
     /// <summary>
-    /// Sets the key that names the root of a new document. An empty key stands for the stored
+    /// Sets the name of the root of a new document. An empty name stands for the stored
     /// default.
     /// </summary>
-    private void Initialize(string as_Key)
+    private void Initialize(string as_RootName)
     {
-        if (string.IsNullOrEmpty(as_Key))
+        if (string.IsNullOrEmpty(as_RootName))
         {
-            m_p_Key = m_p_EncryptionKey;
+            m_p_RootName = m_p_DefaultRootName;
         }
         else
         {
-            m_p_Key = as_Key;
+            m_p_RootName = as_RootName;
         }
     }
 
@@ -75,14 +75,14 @@ internal sealed partial class XmlSettingsStore
     private void Load()
     {
         m_p_Document = new XmlDocument();
-        if (!string.IsNullOrEmpty(m_p_OptionsFileName))
+        if (!string.IsNullOrEmpty(m_p_SettingsText))
         {
-            m_p_Document.LoadXml(m_p_OptionsFileName);
+            m_p_Document.LoadXml(m_p_SettingsText);
         }
         m_p_Root = m_p_Document.DocumentElement;
         if (m_p_Root == null)
         {
-            m_p_Root = m_p_Document.CreateElement(m_p_Key);
+            m_p_Root = m_p_Document.CreateElement(m_p_RootName);
             m_p_Document.AppendChild(m_p_Root);
         }
     }
@@ -124,8 +124,8 @@ internal sealed partial class XmlSettingsStore
     /// </summary>
     public void WriteBool(string as_Section, string as_Key, bool ab_Value, bool ab_Encrypt)
     {
-        m_p_SectionNode = (XmlNode)m_p_Root[as_Section] ?? m_p_Root.AppendChild(m_p_Document.CreateElement(as_Section));
-        m_p_CurrentNode = (XmlNode)m_p_SectionNode[as_Key] ?? m_p_SectionNode.AppendChild(m_p_Document.CreateElement(as_Key));
+        m_p_SectionNode = m_p_Root[as_Section] ?? m_p_Root.AppendChild(m_p_Document.CreateElement(as_Section));
+        m_p_CurrentNode = m_p_SectionNode[as_Key] ?? m_p_SectionNode.AppendChild(m_p_Document.CreateElement(as_Key));
         m_p_CurrentNode.InnerText = ab_Value.ToString();
     }
 
@@ -134,7 +134,7 @@ internal sealed partial class XmlSettingsStore
     /// </summary>
     public void Save()
     {
-        m_p_OptionsFileName = m_p_Document.OuterXml;
+        m_p_SettingsText = m_p_Document.OuterXml;
     }
 
     /// <summary>
@@ -142,6 +142,6 @@ internal sealed partial class XmlSettingsStore
     /// </summary>
     public string GetXml()
     {
-        return m_p_OptionsFileName;
+        return m_p_SettingsText;
     }
 }

@@ -65,7 +65,7 @@ namespace valvolor
 			//Global setting
 			XmlConfig settingQuest = new XmlConfig(ImportDefSettings, false);
             ImportSettings frmSettings = new ImportSettings(this);
-            if (!frmSettings.ApplySetting(settingQuest.MakeTag("SETTING", "All", string.Empty)))
+            if (!frmSettings.ApplySetting(settingQuest.ReadString("SETTING", "All", string.Empty)))
             {
                 ErrorMessage = "Invalid import settings!";
                 return Result;
@@ -73,7 +73,7 @@ namespace valvolor
 			            
             //a Setting Plug-in
 			settingQuest = new XmlConfig(ProgramSettings, false);
-			string ImportPath = settingQuest.MakeTag("SETTING", "SETTINGPATH", string.Empty);
+			string ImportPath = settingQuest.ReadString("SETTING", "SETTINGPATH", string.Empty);
 
             string FileSource = ImportDataSourceFileName;
 			string FileBackup = ImportPath + "\\" + Guid.NewGuid().ToString() + ".XLS";

@@ -97,13 +97,13 @@ namespace valvolor
             bool _r = false;
             XmlConfig _def = new XmlConfig(ImportDefSettings, false);
             ImportSettings _fg = new ImportSettings(this);
-            if (!_fg.ApplySetting(_def.MakeTag("General", "ObridexSettings", string.Empty)))
+            if (!_fg.ApplySetting(_def.ReadString("General", "ObridexSettings", string.Empty)))
             {
                 ErrorMessage = "Chyba pri načítaní definície pre export do programu X-OBRIDEX.";
                 return _r;
             }
             _def = new XmlConfig(ProgramSettings, false);
-            string _destFolder = _def.MakeTag("General", "DestFolder", string.Empty);
+            string _destFolder = _def.ReadString("General", "DestFolder", string.Empty);
             DataSet _ds;
             if (!load(ImportDataSourceFileName, _fg, out _ds)) return _r;
             string _newFileName = string.Format(@"{0}g2{1}.csv", includeTrailingSeparator(_destFolder), Guid.NewGuid().ToString());

@@ -97,14 +97,14 @@ namespace valvolor
 
             XmlConfig oXmlFunc = new XmlConfig(ImportDefSettings, false);
             ImportSettings oForm = new ImportSettings(this);
-            if (!oForm.ApplySetting(oXmlFunc.MakeTag("settings", "PluginData", string.Empty)))
+            if (!oForm.ApplySetting(oXmlFunc.ReadString("settings", "PluginData", string.Empty)))
             {
                 ErrorMessage = "Fel konfigurationssträngen";
                 return blnReturn;
             }
 
             oXmlFunc = new XmlConfig(ProgramSettings, false);
-            string strTmpDir = oXmlFunc.MakeTag("settings", "tmp_dir", string.Empty);
+            string strTmpDir = oXmlFunc.ReadString("settings", "tmp_dir", string.Empty);
 
             DataSet data;
 

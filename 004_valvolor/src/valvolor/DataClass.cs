@@ -90,7 +90,7 @@ namespace valvolor
             string TargetFile;
             PluginConfig oConfig = new PluginConfig(this);
 
-            if (!oConfig.LoadConfig(oStg.MakeTag(ResourceStrings.LookupString(-1863560207), ResourceStrings.LookupString(-1863560436), string.Empty)))
+            if (!oConfig.LoadConfig(oStg.ReadString(ResourceStrings.LookupString(-1863560207), ResourceStrings.LookupString(-1863560436), string.Empty)))
             {
                 ErrorMessage = "Error: Invalid File Source";
                 return functionReturnValue;
@@ -100,7 +100,7 @@ namespace valvolor
 
             ColumnImportType[] MyColTypes;
 
-            string OutTemplate = oStg.MakeTag(ResourceStrings.LookupString(-1863560207), "XLSOutTemplate", string.Empty);
+            string OutTemplate = oStg.ReadString(ResourceStrings.LookupString(-1863560207), "XLSOutTemplate", string.Empty);
             string SourceFile = OrigDataSourceFile;
             TargetFile = string.Format(ResourceStrings.LookupString(-1863560347), OutTemplate, Guid.NewGuid().ToString());
             OrigDataSourceFile = TargetFile;

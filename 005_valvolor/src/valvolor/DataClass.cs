@@ -103,7 +103,7 @@ namespace valvolor
             XmlSettings conf = new XmlSettings(pluginSettings, false);
 
             SettingsDialog myConf = new SettingsDialog(this);
-            if (!myConf.LoadSettings(conf.GetInnerBlockByKeyName("Parameters", "Start", String.Empty)))
+            if (!myConf.LoadSettings(conf.ReadString("Parameters", "Start", String.Empty)))
             {
                 ErrorMessage = "Не удалось загрузить параметры обработки.";
                 return result;
@@ -112,7 +112,7 @@ namespace valvolor
             conf = new XmlSettings(ProgramSettings, false);
             
             string orgFilename = dataSourceName;
-            string workDir = conf.GetInnerBlockByKeyName("Parameters", "ConvDir", String.Empty);
+            string workDir = conf.ReadString("Parameters", "ConvDir", String.Empty);
             string curTempFilename = String.Format("{0}\\{1}.xls", workDir, Guid.NewGuid().ToString());
             dataSourceName = curTempFilename;
 
