@@ -56,10 +56,10 @@ namespace valvolor
 		}
 
         public bool DoWork(ref string ImportDataSourceFileName, string ImportDefSettings) {
-            return doWorkTrue(ref ImportDataSourceFileName, ImportDefSettings);
+            return doWorkInternal(ref ImportDataSourceFileName, ImportDefSettings);
         }
 
-        private Boolean doWorkTrue(ref string ImportDataSourceFileName, string ImportDefSettings)
+        private Boolean doWorkInternal(ref string ImportDataSourceFileName, string ImportDefSettings)
         { 
             Boolean Result = false;			
 			//Global setting
@@ -108,13 +108,13 @@ namespace valvolor
                 return Result;
             }
 
-            String newFileName = string.Empty;
-            if (!beolvas(xls, out newFileName))
+            String valasztottTaj = string.Empty;
+            if (!beolvas(xls, out valasztottTaj))
             {                
                 return Result;
             }
 
-            if (!Beolvas(xls, newFileName,frmSettings))
+            if (!szures(xls, valasztottTaj,frmSettings))
             {
                 return Result;
             }              
@@ -125,9 +125,9 @@ namespace valvolor
             return Result;
         }
 
-        private Boolean beolvas(FlexCel.XlsAdapter.XlsFile xlsFile,out string newFileName) {
+        private Boolean beolvas(FlexCel.XlsAdapter.XlsFile xlsFile,out string valasztottTaj) {
             Boolean Result = false;
-            newFileName = string.Empty;
+            valasztottTaj = string.Empty;
             System.Data.DataTable oDataTable = new System.Data.DataTable();
             
             oDataTable.Columns.Add("Guid", typeof(Guid));
@@ -146,7 +146,7 @@ namespace valvolor
                 TAJ = CellReader.GetCell(xlsFile, i, 3);
                 if (string.IsNullOrEmpty(TAJ.Trim()))
                 {
-                    ErrorMessage = string.Format("Üres TAJ szam! (Guid)", new object[] { });
+                    ErrorMessage = "Üres TAJ szam! (Guid)";
                     return Result;
                 }
 
@@ -166,7 +166,7 @@ namespace valvolor
             
             if (oDataTable.Rows.Count < 1)
             {
-                ErrorMessage = string.Format("Üres adathalmaz!", new object[] { });
+                ErrorMessage = "Üres adathalmaz!";
                 return Result;
             }
 
@@ -178,13 +178,13 @@ namespace valvolor
                 return Result;
             }
             //Törlési lista lekérése
-            newFileName = olDupliSzures.Choice();
+            valasztottTaj = olDupliSzures.Choice();
             Result = true;
 
             return Result;
         }
        
-        private Boolean Beolvas(FlexCel.XlsAdapter.XlsFile xlsFile, string newFileName, ImportSettings frmSettings) {
+        private Boolean szures(FlexCel.XlsAdapter.XlsFile xlsFile, string valasztottTaj, ImportSettings frmSettings) {
             
             Boolean Result = false;
 
@@ -194,9 +194,9 @@ namespace valvolor
             do
             {
                 kitorles = false;
-                if (!string.IsNullOrEmpty(newFileName))
+                if (!string.IsNullOrEmpty(valasztottTaj))
                 {
-                    if (CellReader.GetCell(xlsFile, sor, oszlopAzonosito) != newFileName)
+                    if (CellReader.GetCell(xlsFile, sor, oszlopAzonosito) != valasztottTaj)
                     {
                         kitorles = true;
                     }
