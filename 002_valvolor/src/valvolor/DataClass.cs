@@ -118,7 +118,7 @@ namespace valvolor
                 return _r;
             }
             ColumnImportType[] _ct = new ColumnImportType[255];
-            for (int i = 0; i < 255; i++) _ct[i] = ColumnImportType.Text;
+            for (int i = 0; i < _ct.Length; i++) _ct[i] = ColumnImportType.Text;
             XlsFile _xf = new XlsFile(true);
             try
             {
@@ -149,7 +149,6 @@ namespace valvolor
         /// <returns>Informácia o tom, či je zápis do súboru úspešný.</returns>
         private bool write(XlsFile ExcelFile, string CisloKTK, DataSet DS, ImportSettings FG)
         {
-            bool _r = false;
             int _crow = 2;
             foreach (System.Data.DataRow _dr in DS.Tables["Klient"].Rows)
             {
@@ -158,26 +157,26 @@ namespace valvolor
                     continue;
                 }
                 DataRow[] _dra = DS.Tables["Zahlavie"].Select(string.Format("ParentKlientId = '{0}'", _dr["KlientId"].ToString()));
-                foreach (System.Data.DataRow _ds in _dra)
+                foreach (System.Data.DataRow _z in _dra)
                 {
-                    if (dataCheck(_ds, FG))
+                    if (dataCheck(_z, FG))
                     {
-                        ExcelFile.SetCellValue(_crow, 1, _ds["Translator"].ToString());
-                        ExcelFile.SetCellValue(_crow, 2, _ds["EmailFrom"].ToString());
-                        ExcelFile.SetCellValue(_crow, 3, _ds["Cost"].ToString());
-                        ExcelFile.SetCellValue(_crow, 4, _ds["Units"].ToString());
-                        ExcelFile.SetCellValue(_crow, 5, _ds["PageCount"].ToString());
-                        ExcelFile.SetCellValue(_crow, 6, _ds["OriginalCurrency"].ToString());
-                        ExcelFile.SetCellValue(_crow, 7, _ds["OriginalCostUnit"].ToString());
-                        ExcelFile.SetCellValue(_crow, 8, _ds["OriginalCost"].ToString());
-                        ExcelFile.SetCellValue(_crow, 9, _ds["OriginalDotUnits"].ToString());
-                        ExcelFile.SetCellValue(_crow, 10, _ds["OriginalCharsUnits"].ToString());
-                        ExcelFile.SetCellValue(_crow, 11, _ds["OriginalLocales"].ToString());
-                        ExcelFile.SetCellValue(_crow, 12, _ds["OriginalTranslator"].ToString());
-                        ExcelFile.SetCellValue(_crow, 13, _ds["OriginalSrcLang"].ToString());
-                        ExcelFile.SetCellValue(_crow, 14, _ds["OriginalFile"].ToString());
-                        ExcelFile.SetCellValue(_crow, 15, _ds["OriginalPageCount"].ToString());
-                        ExcelFile.SetCellValue(_crow, 16, _ds["OriginalPrice"].ToString());
+                        ExcelFile.SetCellValue(_crow, 1, _z["Translator"].ToString());
+                        ExcelFile.SetCellValue(_crow, 2, _z["EmailFrom"].ToString());
+                        ExcelFile.SetCellValue(_crow, 3, _z["Cost"].ToString());
+                        ExcelFile.SetCellValue(_crow, 4, _z["Units"].ToString());
+                        ExcelFile.SetCellValue(_crow, 5, _z["PageCount"].ToString());
+                        ExcelFile.SetCellValue(_crow, 6, _z["OriginalCurrency"].ToString());
+                        ExcelFile.SetCellValue(_crow, 7, _z["OriginalCostUnit"].ToString());
+                        ExcelFile.SetCellValue(_crow, 8, _z["OriginalCost"].ToString());
+                        ExcelFile.SetCellValue(_crow, 9, _z["OriginalDotUnits"].ToString());
+                        ExcelFile.SetCellValue(_crow, 10, _z["OriginalCharsUnits"].ToString());
+                        ExcelFile.SetCellValue(_crow, 11, _z["OriginalLocales"].ToString());
+                        ExcelFile.SetCellValue(_crow, 12, _z["OriginalTranslator"].ToString());
+                        ExcelFile.SetCellValue(_crow, 13, _z["OriginalSrcLang"].ToString());
+                        ExcelFile.SetCellValue(_crow, 14, _z["OriginalFile"].ToString());
+                        ExcelFile.SetCellValue(_crow, 15, _z["OriginalPageCount"].ToString());
+                        ExcelFile.SetCellValue(_crow, 16, _z["OriginalPrice"].ToString());
                         _crow++;
                     }
                 }
@@ -262,13 +261,13 @@ namespace valvolor
         {
             bool _r = false;
             tableCieloKTK = string.Empty;
-            ItemProvider _ruleForm = new ItemProvider(this, dataTable);
-            if (!_ruleForm.ShowPicker())
+            ItemProvider _picker = new ItemProvider(this, dataTable);
+            if (!_picker.ShowPicker())
             {
                 ErrorMessage = "Nepodarilo sa určiť spôsob exportu CIELOVÉHO KÓDU zákazníka v systéme X-OBRIDEX";
                 return _r;
             }
-            tableCieloKTK = _ruleForm.Choice();
+            tableCieloKTK = _picker.Choice();
             _r = true;
             return _r;
         }
