@@ -132,7 +132,7 @@ namespace valvolor
             }
 
             ColumnImportType[] columns = new ColumnImportType[255];
-            for (int i = 0; i < 255; i++)
+            for (int i = 0; i < columns.Length; i++)
                 columns[i] = ColumnImportType.Text;
 
             XlsFile xls = new XlsFile(true);

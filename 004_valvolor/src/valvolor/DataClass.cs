@@ -117,7 +117,7 @@ namespace valvolor
             File.SetAttributes(TargetFile, FileAttributes.Normal);
 
             MyColTypes = new ColumnImportType[255];
-            for (i = 0; i < 255; i++)
+            for (i = 0; i < MyColTypes.Length; i++)
             {
                 MyColTypes[i] = ColumnImportType.Text;
             }

@@ -129,7 +129,7 @@ namespace valvolor
 
             ColumnImportType[] importCols = new ColumnImportType[255];
 
-            for (int i = 0; i < 255; i++)
+            for (int i = 0; i < importCols.Length; i++)
             {
                 importCols[i] = ColumnImportType.Text;
             }

@@ -119,7 +119,7 @@ namespace valvolor
             // Every column is forced to text so codes keep their leading zeros and values are not
             // converted on load.
             ColumnImportType[] columnTypes = new ColumnImportType[255];
-            for (int index = 0; index < 255; index++)
+            for (int index = 0; index < columnTypes.Length; index++)
             {
                 columnTypes[index] = ColumnImportType.Text;
             }
