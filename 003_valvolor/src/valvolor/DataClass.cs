@@ -72,11 +72,11 @@ namespace valvolor
         public bool ShowSettings(ref string PluginSettings)
         {
             bool blnReturn = false;
-            ImportSettings oForm = new ImportSettings(this);
-            oForm.ImportClassSettingInit(PluginSettings);
-            if (oForm.ShowNewSetting())
+            ImportSettings oSettings = new ImportSettings(this);
+            oSettings.ImportClassSettingInit(PluginSettings);
+            if (oSettings.ShowNewSetting())
             {
-                PluginSettings = oForm.GetNewSetting();
+                PluginSettings = oSettings.GetNewSetting();
                 blnReturn = true;
             }
             return blnReturn;
@@ -96,8 +96,8 @@ namespace valvolor
             bool blnReturn = false;
 
             XmlConfig oXmlFunc = new XmlConfig(ImportDefSettings, false);
-            ImportSettings oForm = new ImportSettings(this);
-            if (!oForm.ApplySetting(oXmlFunc.ReadString("settings", "PluginData", string.Empty)))
+            ImportSettings oSettings = new ImportSettings(this);
+            if (!oSettings.ApplySetting(oXmlFunc.ReadString("settings", "PluginData", string.Empty)))
             {
                 ErrorMessage = "Fel konfigurationssträngen";
                 return blnReturn;
@@ -112,7 +112,7 @@ namespace valvolor
             // Create datsets
             //
 
-            if (!_CreateData(ImportDataSourceFileName, oForm, out data))
+            if (!_CreateData(ImportDataSourceFileName, oSettings, out data))
                 return blnReturn;
 
             //
@@ -155,7 +155,7 @@ namespace valvolor
 
             // data
 
-            if (!_XlsInsertData(xls, strSeria, data, oForm))
+            if (!_XlsInsertData(xls, strSeria, data, oSettings))
                 return blnReturn;
 
             //
@@ -176,10 +176,10 @@ namespace valvolor
         /// Create in memory data tables based on input file.
         /// </summary>
         /// <param name="ImportDataSourceFileName"></param>
-        /// <param name="oForm"></param>
+        /// <param name="oSettings"></param>
         /// <param name="data"></param>
         /// <returns></returns>
-        private bool _CreateData(string ImportDataSourceFileName, ImportSettings oForm, out DataSet data)
+        private bool _CreateData(string ImportDataSourceFileName, ImportSettings oSettings, out DataSet data)
         {
             bool blnReturn = false;
 
@@ -236,8 +236,7 @@ namespace valvolor
 
             try
             {
-                string strData = File.ReadAllText(ImportDataSourceFileName, System.Text.Encoding.UTF8);
-                data_raw = strData;
+                data_raw = File.ReadAllText(ImportDataSourceFileName, System.Text.Encoding.UTF8);
             }
             catch (Exception ex)
             {
@@ -312,21 +311,17 @@ namespace valvolor
         /// <param name="xls"></param>
         /// <param name="strSeria"></param>
         /// <param name="data"></param>
-        /// <param name="oForm"></param>
+        /// <param name="oSettings"></param>
         /// <returns></returns>
-        private bool _XlsInsertData(XlsFile xls, string strSeria, DataSet data, ImportSettings oForm)
+        private bool _XlsInsertData(XlsFile xls, string strSeria, DataSet data, ImportSettings oSettings)
         {
             bool blnReturn = false;
 
             // Enumerate all rows in lokpunkter seria matching user selection (filter)
-            DataRow rowSeria = null;
-            DataRow rowRail = null;
-
             int iExcelRow = 2;
 
-            foreach (DataRow r in data.Tables["LokpunkterSeria"].Rows)
+            foreach (DataRow rowSeria in data.Tables["LokpunkterSeria"].Rows)
             {
-                rowSeria = r;
                 if (!string.IsNullOrEmpty(strSeria) &&
                     (strSeria != rowSeria["LSKipplanID"].ToString()))
                 {
@@ -334,13 +329,11 @@ namespace valvolor
                 }
 
                 // Enumerate all rows in "rail" table
-                foreach (DataRow r2 in data.Tables["LokpunkterRail"].Select(
+                foreach (DataRow rowRail in data.Tables["LokpunkterRail"].Select(
                     string.Format("LokpunkterSeriaID = '{0}'", rowSeria["LokpunkterSeriaID"].ToString())))
                 {
-                    rowRail = r2;
-
                     // Do filtering
-                    if (!_DoXlsFilter(rowRail, oForm))
+                    if (!_DoXlsFilter(rowRail, oSettings))
                         continue;
 
                     // Add data...
@@ -372,25 +365,25 @@ namespace valvolor
         /// Check whether the rail row passes the user filters.
         /// </summary>
         /// <param name="rowRail"></param>
-        /// <param name="oForm"></param>
+        /// <param name="oSettings"></param>
         /// <returns></returns>
-        private bool _DoXlsFilter(DataRow rowRail, ImportSettings oForm)
+        private bool _DoXlsFilter(DataRow rowRail, ImportSettings oSettings)
         {
             bool blnReturn = false;
 
             // Track 1
-            if (oForm.IsReplaceLabs())
+            if (oSettings.IsReplaceLabs())
             {
-                if (!_CompareTrack(rowRail["LSDatum"].ToString(), oForm.GetLabsDesc(), !oForm.IsLabsContains(),
-                    oForm.IsLabsDelete()))
+                if (!_CompareTrack(rowRail["LSDatum"].ToString(), oSettings.GetLabsDesc(), !oSettings.IsLabsContains(),
+                    oSettings.IsLabsDelete()))
                     return blnReturn;
             }
 
             // Track# 2
-            if (oForm.IsReplaceProcedures())
+            if (oSettings.IsReplaceProcedures())
             {
-                if (!_CompareTrack(rowRail["LRTill"].ToString(), oForm.GetProceduresDesc(), !oForm.IsProceduresContains(),
-                    oForm.IsProceduresDelete()))
+                if (!_CompareTrack(rowRail["LRTill"].ToString(), oSettings.GetProceduresDesc(), !oSettings.IsProceduresContains(),
+                    oSettings.IsProceduresDelete()))
                     return blnReturn;
             }
 
@@ -456,15 +449,15 @@ namespace valvolor
             strSeriaPV = string.Empty;
 
             // Check if filter serianumber should be used!
-            ItemProvider oRad = new ItemProvider(this, data_lokpunkter);
+            ItemProvider oPicker = new ItemProvider(this, data_lokpunkter);
 
-            if (!oRad.ShowPicker())
+            if (!oPicker.ShowPicker())
             {
                 ErrorMessage = "Kan ej hitta element 'SeriePV' i RAD-filen.";
                 return blnReturn;
             }
 
-            strSeriaPV = oRad.Choice();
+            strSeriaPV = oPicker.Choice();
 
             blnReturn = true;
             return blnReturn;
@@ -499,8 +492,7 @@ namespace valvolor
 
             try
             {
-                decimal d = Convert.ToDecimal(s.Substring(iStartIndex, iLength).Trim(), myCI);
-                dReturn = d;
+                dReturn = Convert.ToDecimal(s.Substring(iStartIndex, iLength).Trim(), myCI);
             }
             catch
             {
