@@ -133,14 +133,14 @@ namespace valvolor
                 return functionReturnValue;
             }
 
-            string strValue = string.Empty;
-            if (!ConvertResult(xls, out strValue))
+            string SelectedValue = string.Empty;
+            if (!ReadRecords(xls, out SelectedValue))
             {
                 return functionReturnValue;
             }
             InsertHeaderRow(xls);
             WriteHeaders(xls);
-            if (!ProcessRows(xls, strValue, oConfig))
+            if (!ProcessRows(xls, SelectedValue, oConfig))
             {
                 return functionReturnValue;
             }
@@ -279,10 +279,10 @@ namespace valvolor
             }
         }
 
-        private bool ConvertResult(XlsFile xlsFile, out string ResultFileName)
+        private bool ReadRecords(XlsFile xlsFile, out string SelectedValue)
         {
             bool functionReturnValue = false;
-            ResultFileName = string.Empty;
+            SelectedValue = string.Empty;
 
             System.Data.DataTable dt = new System.Data.DataTable();
             dt.Columns.Add("ID", typeof(System.Guid));
@@ -316,7 +316,7 @@ namespace valvolor
 
                 if (string.IsNullOrEmpty(masterDescriptionCell))
                 {
-                    ErrorMessage = string.Format("Error: Kolom Description Master tidak boleh kosong!");
+                    ErrorMessage = "Error: Kolom Description Master tidak boleh kosong!";
                     return functionReturnValue;
                 }
 
@@ -334,18 +334,18 @@ namespace valvolor
 
             if (dt.Rows.Count < 1)
             {
-                ErrorMessage = string.Format("Data Tidak Ditemukan");
+                ErrorMessage = "Data Tidak Ditemukan";
                 return functionReturnValue;
             }
 
-            ItemProvider myRc = new ItemProvider(this, dt);
-            if (!myRc.ShowPicker())
+            ItemProvider picker = new ItemProvider(this, dt);
+            if (!picker.ShowPicker())
             {
                 ErrorMessage = "File EXPECT gagal dibuat";
                 return functionReturnValue;
             }
 
-            ResultFileName = myRc.Choice();
+            SelectedValue = picker.Choice();
             functionReturnValue = true;
             return functionReturnValue;
         }
@@ -377,8 +377,7 @@ namespace valvolor
 
         private string DefaultDirCheckerExt(string anyString)
         {
-            char myChar = Path.DirectorySeparatorChar;
-            if (anyString.EndsWith(myChar.ToString()))
+            if (anyString.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 return anyString;
             return anyString + Path.DirectorySeparatorChar;
         }
@@ -400,44 +399,15 @@ namespace valvolor
                 switch (c)
                 {
                     case '0':
-                        {
-                        }
-                        break;
                     case '1':
-                        {
-                        }
-                        break;
                     case '2':
-                        {
-                        }
-                        break;
                     case '3':
-                        {
-                        }
-                        break;
                     case '4':
-                        {
-                        }
-                        break;
                     case '5':
-                        {
-                        }
-                        break;
                     case '6':
-                        {
-                        }
-                        break;
                     case '7':
-                        {
-                        }
-                        break;
                     case '8':
-                        {
-                        }
-                        break;
                     case '9':
-                        {
-                        }
                         break;
                     default:
                         {
