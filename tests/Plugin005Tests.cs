@@ -37,7 +37,7 @@ public class Plugin005Tests
         {
             TestHost.Find<CheckBox>(form, "chkUseLimit").Checked = true;
             TestHost.Find<ComboBox>(form, "cbLimitValue").Text = "INV";
-            TestHost.Click(form, "btnSelectFile");
+            TestHost.Click(form, "btnOk");
         }, () => plugin.ShowSettings(ref settings)));
         Assert.Equal("limitEnabled=true\nlimitValue=INV", settings);
 
@@ -47,7 +47,7 @@ public class Plugin005Tests
         {
             shown = TestHost.Find<CheckBox>(form, "chkUseLimit").Checked && TestHost.Find<ComboBox>(form, "cbLimitValue").Text == "INV";
             TestHost.Find<CheckBox>(form, "chkUseLimit").Checked = false;
-            TestHost.Click(form, "btnDelete");
+            TestHost.Click(form, "btnCancel");
         }, () => plugin.ShowSettings(ref settings)));
         Assert.True(shown);
         Assert.Equal(saved, settings);

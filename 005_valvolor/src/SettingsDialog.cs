@@ -44,7 +44,7 @@ internal sealed partial class SettingsDialog
     }
 
     // Показывает SettingsForm; после OK новый текст настроек возвращает ReturnMe.
-    public bool CheckInputParams()
+    public bool ShowSettingsForm()
     {
         using (SettingsForm form = new SettingsForm(this))
         {

@@ -18,8 +18,8 @@ internal sealed class SettingsForm : Form
     }
 
     private System.Windows.Forms.ToolStrip toolStrip;
-    private System.Windows.Forms.ToolStripButton btnSelectFile;
-    private System.Windows.Forms.ToolStripButton btnDelete;
+    private System.Windows.Forms.ToolStripButton btnOk;
+    private System.Windows.Forms.ToolStripButton btnCancel;
     private System.Windows.Forms.Panel panelCenter;
     private System.Windows.Forms.Panel panelRight;
     private System.Windows.Forms.Label lblLimitName;
@@ -30,8 +30,8 @@ internal sealed class SettingsForm : Form
     private void InitializeComponent()
     {
         this.toolStrip = new System.Windows.Forms.ToolStrip();
-        this.btnSelectFile = new System.Windows.Forms.ToolStripButton();
-        this.btnDelete = new System.Windows.Forms.ToolStripButton();
+        this.btnOk = new System.Windows.Forms.ToolStripButton();
+        this.btnCancel = new System.Windows.Forms.ToolStripButton();
         this.panelCenter = new System.Windows.Forms.Panel();
         this.chkUseLimit = new System.Windows.Forms.CheckBox();
         this.lblLimitName = new System.Windows.Forms.Label();
@@ -45,14 +45,14 @@ internal sealed class SettingsForm : Form
         //
         // toolStrip
         //
-        this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.btnSelectFile, this.btnDelete });
+        this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.btnOk, this.btnCancel });
         this.toolStrip.Name = "toolStrip";
-        this.btnSelectFile.Name = "btnSelectFile";
-        this.btnSelectFile.Text = "&OK";
-        this.btnSelectFile.Click += new System.EventHandler(this.btnSelectFile_Click);
-        this.btnDelete.Name = "btnDelete";
-        this.btnDelete.Text = "Отмена";
-        this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+        this.btnOk.Name = "btnOk";
+        this.btnOk.Text = "&OK";
+        this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+        this.btnCancel.Name = "btnCancel";
+        this.btnCancel.Text = "Отмена";
+        this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
         //
         // panelCenter
         //
@@ -122,14 +122,14 @@ internal sealed class SettingsForm : Form
         cbLimitValue.Text = settingsDialog.GetLimitStringValue();
     }
 
-    private void btnSelectFile_Click(object sender, System.EventArgs e)
+    private void btnOk_Click(object sender, System.EventArgs e)
     {
         settingsDialog.limitEnabled = chkUseLimit.Checked;
         settingsDialog.limitValue = cbLimitValue.Text;
         DialogResult = DialogResult.OK;
     }
 
-    private void btnDelete_Click(object sender, System.EventArgs e)
+    private void btnCancel_Click(object sender, System.EventArgs e)
     {
         DialogResult = DialogResult.Cancel;
     }

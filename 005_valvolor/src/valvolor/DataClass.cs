@@ -44,7 +44,7 @@ namespace valvolor
         {
             get
             {
-                return (Assembly.GetExecutingAssembly().GetName().Version).ToString();
+                return Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
         }
 
@@ -74,7 +74,7 @@ namespace valvolor
             SettingsDialog conf = new SettingsDialog(this);
             conf.ParseMe(PluginSettings);
 
-            if (conf.CheckInputParams())
+            if (conf.ShowSettingsForm())
             {
                 PluginSettings = conf.ReturnMe();
             }
@@ -145,8 +145,8 @@ namespace valvolor
                 return result;
             }
 
-            int num1c = getDataColumnNum(1, xls, "DOCTYPECODE");
-            if (myConf.IsLimitEnabled() && num1c < 1)
+            int docTypeCol = getDataColumnNum(1, xls, "DOCTYPECODE");
+            if (myConf.IsLimitEnabled() && docTypeCol < 1)
             {
                 ErrorMessage = "В шапке файла не обнаружена граф 'DOCTYPECODE'.";
                 xls = null;
@@ -156,18 +156,18 @@ namespace valvolor
 
             int row = 2;
             string docType = string.Empty;
-            bool bDeleteRow = true;
+            bool bKeepRow = true;
             do 
             {
-                bDeleteRow = true; 
+                bKeepRow = true; 
                 
                 if (myConf.IsLimitEnabled())
                 {
-                    docType = CellReader.GetCell(xls, row, num1c);
-                    if (docType != myConf.GetLimitStringValue()) bDeleteRow = false;
+                    docType = CellReader.GetCell(xls, row, docTypeCol);
+                    if (docType != myConf.GetLimitStringValue()) bKeepRow = false;
                 }
 
-                if (!bDeleteRow)
+                if (!bKeepRow)
                 { 
                     TXlsCellRange rangeToDel = new TXlsCellRange(row, 1, row, xls.ColCount);
                     xls.DeleteRange(rangeToDel, TFlxInsertMode.ShiftRowDown);    
@@ -226,13 +226,13 @@ namespace valvolor
 
         private string ensureDirSeparator(string dir)
         {
-            if (dir.EndsWith((Path.DirectorySeparatorChar).ToString()))
+            if (dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 return dir;
             }
             else
             {
-                return dir + (Path.DirectorySeparatorChar);
+                return dir + Path.DirectorySeparatorChar;
             }
         }
 
