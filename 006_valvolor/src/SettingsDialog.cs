@@ -11,19 +11,19 @@ internal sealed class SettingsDialog : System.Windows.Forms.Form
     private ToolStripButton m_p_ToolAbort;
     private Panel m_p_MainPanel;
     private Panel m_p_SettingsPanel;
-    private Label m_p_Label1;
-    private Label m_p_Label2;
-    private TextBox m_p_TextBox1;
-    private Label m_p_Label3;
-    private CheckBox m_p_CheckBox1;
-    private PluginSettings2 m_p_Settings;
+    private Label m_p_HeadingLabel;
+    private Label m_p_OptionLabel;
+    private TextBox m_p_InfoText;
+    private Label m_p_InfoLabel;
+    private CheckBox m_p_KeepExistingBox;
+    private PluginSettings m_p_Settings;
 
     public SettingsDialog()
     {
         InitializeComponent();
     }
 
-    public void SetSettings(PluginSettings2 ap_Settings)
+    public void SetSettings(PluginSettings ap_Settings)
     {
         m_p_Settings = ap_Settings;
     }
@@ -34,8 +34,8 @@ internal sealed class SettingsDialog : System.Windows.Forms.Form
     /// </summary>
     private void SettingsDialog_Load(object sender, EventArgs e)
     {
-        m_p_Label1.Text = string.Format("Settings of plugin {0} ({1})", m_p_Settings.GetPlugin().PluginName, m_p_Settings.GetPlugin().PluginHumanVersion);
-        m_p_CheckBox1.Checked = m_p_Settings.GetKeepExisting();
+        m_p_HeadingLabel.Text = string.Format("Settings of plugin {0} ({1})", m_p_Settings.GetPlugin().PluginName, m_p_Settings.GetPlugin().PluginHumanVersion);
+        m_p_KeepExistingBox.Checked = m_p_Settings.GetKeepExisting();
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ internal sealed class SettingsDialog : System.Windows.Forms.Form
     /// </summary>
     private void ToolOk_Click(object sender, EventArgs e)
     {
-        m_p_Settings.SetKeepExisting(m_p_CheckBox1.Checked);
+        m_p_Settings.SetKeepExisting(m_p_KeepExistingBox.Checked);
         DialogResult = DialogResult.OK;
     }
 
@@ -74,12 +74,12 @@ internal sealed class SettingsDialog : System.Windows.Forms.Form
         m_p_ToolOk = new ToolStripButton();
         m_p_ToolAbort = new ToolStripButton();
         m_p_MainPanel = new Panel();
-        m_p_Label2 = new Label();
-        m_p_TextBox1 = new TextBox();
-        m_p_Label3 = new Label();
-        m_p_CheckBox1 = new CheckBox();
+        m_p_OptionLabel = new Label();
+        m_p_InfoText = new TextBox();
+        m_p_InfoLabel = new Label();
+        m_p_KeepExistingBox = new CheckBox();
         m_p_SettingsPanel = new Panel();
-        m_p_Label1 = new Label();
+        m_p_HeadingLabel = new Label();
         m_p_ToolStrip1.SuspendLayout();
         m_p_MainPanel.SuspendLayout();
         m_p_SettingsPanel.SuspendLayout();
@@ -97,57 +97,57 @@ internal sealed class SettingsDialog : System.Windows.Forms.Form
         m_p_ToolAbort.Size = new System.Drawing.Size(57, 22);
         m_p_ToolAbort.Text = "Cancel";
         m_p_ToolAbort.Click += new EventHandler(ToolAbort_Click);
-        m_p_MainPanel.Controls.Add(m_p_Label2);
-        m_p_MainPanel.Controls.Add(m_p_TextBox1);
-        m_p_MainPanel.Controls.Add(m_p_Label3);
-        m_p_MainPanel.Controls.Add(m_p_CheckBox1);
+        m_p_MainPanel.Controls.Add(m_p_OptionLabel);
+        m_p_MainPanel.Controls.Add(m_p_InfoText);
+        m_p_MainPanel.Controls.Add(m_p_InfoLabel);
+        m_p_MainPanel.Controls.Add(m_p_KeepExistingBox);
         m_p_MainPanel.Dock = DockStyle.Fill;
         m_p_MainPanel.Location = new System.Drawing.Point(0, 49);
         m_p_MainPanel.Name = "m_p_MainPanel";
         m_p_MainPanel.Size = new System.Drawing.Size(441, 212);
         m_p_MainPanel.TabIndex = 2;
-        m_p_Label2.AutoSize = true;
-        m_p_Label2.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-        m_p_Label2.ForeColor = System.Drawing.Color.SteelBlue;
-        m_p_Label2.Location = new System.Drawing.Point(6, 164);
-        m_p_Label2.Name = "m_p_Label2";
-        m_p_Label2.TabIndex = 3;
-        m_p_Label2.Text = "Import option:";
-        m_p_TextBox1.Location = new System.Drawing.Point(12, 22);
-        m_p_TextBox1.Multiline = true;
-        m_p_TextBox1.Name = "m_p_TextBox1";
-        m_p_TextBox1.ReadOnly = true;
-        m_p_TextBox1.ScrollBars = ScrollBars.Vertical;
-        m_p_TextBox1.Size = new System.Drawing.Size(412, 135);
-        m_p_TextBox1.TabIndex = 2;
-        m_p_TextBox1.Text = "The box below sets whether existing codes are kept on import. Tick or clear it and press OK to save it into the plug-in settings.";
-        m_p_Label3.AutoSize = true;
-        m_p_Label3.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-        m_p_Label3.ForeColor = System.Drawing.Color.SteelBlue;
-        m_p_Label3.Location = new System.Drawing.Point(6, 6);
-        m_p_Label3.Name = "m_p_Label3";
-        m_p_Label3.TabIndex = 1;
-        m_p_Label3.Text = "Current plugin settings:";
-        m_p_CheckBox1.AutoSize = true;
-        m_p_CheckBox1.Location = new System.Drawing.Point(12, 180);
-        m_p_CheckBox1.Name = "m_p_CheckBox1";
-        m_p_CheckBox1.TabIndex = 0;
-        m_p_CheckBox1.Text = "Keep existing codes";
-        m_p_CheckBox1.UseVisualStyleBackColor = true;
+        m_p_OptionLabel.AutoSize = true;
+        m_p_OptionLabel.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        m_p_OptionLabel.ForeColor = System.Drawing.Color.SteelBlue;
+        m_p_OptionLabel.Location = new System.Drawing.Point(6, 164);
+        m_p_OptionLabel.Name = "m_p_OptionLabel";
+        m_p_OptionLabel.TabIndex = 3;
+        m_p_OptionLabel.Text = "Import option:";
+        m_p_InfoText.Location = new System.Drawing.Point(12, 22);
+        m_p_InfoText.Multiline = true;
+        m_p_InfoText.Name = "m_p_InfoText";
+        m_p_InfoText.ReadOnly = true;
+        m_p_InfoText.ScrollBars = ScrollBars.Vertical;
+        m_p_InfoText.Size = new System.Drawing.Size(412, 135);
+        m_p_InfoText.TabIndex = 2;
+        m_p_InfoText.Text = "The box below sets whether existing codes are kept on import. Tick or clear it and press OK to save it into the plug-in settings.";
+        m_p_InfoLabel.AutoSize = true;
+        m_p_InfoLabel.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        m_p_InfoLabel.ForeColor = System.Drawing.Color.SteelBlue;
+        m_p_InfoLabel.Location = new System.Drawing.Point(6, 6);
+        m_p_InfoLabel.Name = "m_p_InfoLabel";
+        m_p_InfoLabel.TabIndex = 1;
+        m_p_InfoLabel.Text = "Current plugin settings:";
+        m_p_KeepExistingBox.AutoSize = true;
+        m_p_KeepExistingBox.Location = new System.Drawing.Point(12, 180);
+        m_p_KeepExistingBox.Name = "m_p_KeepExistingBox";
+        m_p_KeepExistingBox.TabIndex = 0;
+        m_p_KeepExistingBox.Text = "Keep existing codes";
+        m_p_KeepExistingBox.UseVisualStyleBackColor = true;
         m_p_SettingsPanel.BackColor = System.Drawing.Color.SteelBlue;
-        m_p_SettingsPanel.Controls.Add(m_p_Label1);
+        m_p_SettingsPanel.Controls.Add(m_p_HeadingLabel);
         m_p_SettingsPanel.Dock = DockStyle.Top;
         m_p_SettingsPanel.Location = new System.Drawing.Point(0, 25);
         m_p_SettingsPanel.Name = "m_p_SettingsPanel";
         m_p_SettingsPanel.Size = new System.Drawing.Size(441, 24);
         m_p_SettingsPanel.TabIndex = 0;
-        m_p_Label1.AutoSize = true;
-        m_p_Label1.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-        m_p_Label1.ForeColor = System.Drawing.Color.White;
-        m_p_Label1.Location = new System.Drawing.Point(6, 5);
-        m_p_Label1.Name = "m_p_Label1";
-        m_p_Label1.TabIndex = 0;
-        m_p_Label1.Text = "...";
+        m_p_HeadingLabel.AutoSize = true;
+        m_p_HeadingLabel.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        m_p_HeadingLabel.ForeColor = System.Drawing.Color.White;
+        m_p_HeadingLabel.Location = new System.Drawing.Point(6, 5);
+        m_p_HeadingLabel.Name = "m_p_HeadingLabel";
+        m_p_HeadingLabel.TabIndex = 0;
+        m_p_HeadingLabel.Text = "...";
         AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;
         ClientSize = new System.Drawing.Size(441, 261);

@@ -69,7 +69,7 @@ namespace valvolor
         public bool ShowSettings(ref string PluginSettings)
         {
             bool flag = false;
-            PluginSettings2 settings = new PluginSettings2(this);
+            PluginSettings settings = new PluginSettings(this);
             settings.SetSettingsText(PluginSettings);
             if (settings.ShowSettingsDialog())
             {
@@ -92,8 +92,8 @@ namespace valvolor
         {
             bool flag = false;
             XmlSettingsStore store = new XmlSettingsStore(as_ImportDefSettings, false);
-            PluginSettings2 settings = new PluginSettings2(this);
-            if (!settings.ValidateSettings(store.ReadString(ResourceStrings.LookupString(-917792901), ResourceStrings.LookupString(-917792922), string.Empty)))
+            PluginSettings settings = new PluginSettings(this);
+            if (!settings.LoadSettings(store.ReadString(ResourceStrings.LookupString(-917792901), ResourceStrings.LookupString(-917792922), string.Empty)))
             {
                 ErrorMessage = ResourceStrings.LookupString(-917792869);
                 return flag;
@@ -157,7 +157,7 @@ namespace valvolor
         /// Deletes rows that fail the filters and fills derived cells on the rest. The row counter
         /// moves on only when a row is kept, because a delete shifts the next row up.
         /// </summary>
-        private bool ProcessRows(XlsFile axls_File, string as_DocumentFilter, PluginSettings2 ap_Settings)
+        private bool ProcessRows(XlsFile axls_File, string as_DocumentFilter, PluginSettings ap_Settings)
         {
             bool flag = false;
             int row = 2;
@@ -174,7 +174,7 @@ namespace valvolor
             int columnName = FindColumn(1, axls_File, ResourceStrings.LookupString(-917793406));
             int columnOptional = FindColumn(1, axls_File, ResourceStrings.LookupString(-917793394));
             string ls_Code = string.Empty;
-            decimal value = new decimal(0);
+            decimal value = 0m;
             bool skip = false;
             do
             {
@@ -191,7 +191,7 @@ namespace valvolor
                 }
                 // Zero or negative quantity is dropped. The check runs only on rows not yet
                 // skipped.
-                if (!skip && CellReader.GetDecimal(axls_File, row, columnQuantity) <= new decimal(0))
+                if (!skip && CellReader.GetDecimal(axls_File, row, columnQuantity) <= 0m)
                 {
                     skip = true;
                 }
@@ -234,7 +234,7 @@ namespace valvolor
                     value = CellReader.GetDecimal(axls_File, row, columnQuantity) * CellReader.GetDecimal(axls_File, row, columnPrice);
                     axls_File.SetCellValue(row, columnTotal, CellReader.FormatDecimal(value));
                     value = CellReader.GetDecimal(axls_File, row, columnPrice);
-                    if (value != new decimal(0))
+                    if (value != 0m)
                     {
                         // Amount divided by price, rounded to 4 places with halves rounded up. For
                         // example 10 / 3 gives 3.3333. A zero price writes 0 instead of dividing.
@@ -242,7 +242,7 @@ namespace valvolor
                     }
                     else
                     {
-                        axls_File.SetCellValue(row, columnRatio, CellReader.FormatDecimal(new decimal(0)));
+                        axls_File.SetCellValue(row, columnRatio, CellReader.FormatDecimal(0m));
                     }
                     row++;
                 }
@@ -351,20 +351,20 @@ namespace valvolor
                 range = new TXlsCellRange(row, 1, row, axls_File.ColCount);
                 axls_File.DeleteRange(range, TFlxInsertMode.ShiftRowDown);
             } while (row <= axls_File.RowCount);
-            // At least one header row is required. The builder's result becomes the document
+            // At least one header row is required. The picker's result becomes the document
             // filter for the item rows.
             if (table.Rows.Count < 1)
             {
                 ErrorMessage = string.Format(ResourceStrings.LookupString(-917793938));
                 return flag;
             }
-            ItemProvider builder = new ItemProvider(this, table);
-            if (!builder.ShowPicker())
+            ItemProvider picker = new ItemProvider(this, table);
+            if (!picker.ShowPicker())
             {
                 ErrorMessage = ResourceStrings.LookupString(-917793795);
                 return flag;
             }
-            as_DocumentFilter = builder.Choice();
+            as_DocumentFilter = picker.Choice();
             flag = true;
             return flag;
         }

@@ -4,14 +4,14 @@ using System.Windows.Forms;
 /// Holds the one import option, KeepExisting, plus the settings text it was read from and is
 /// written back to.
 /// </summary>
-internal sealed class PluginSettings2
+internal sealed class PluginSettings
 {
     private valvolor.DataClass m_p_Plugin;
     private string m_p_SettingsText;
     private bool m_p_KeepExisting;
     private string m_p_SectionName = ResourceStrings.LookupString(-917791719);
 
-    public PluginSettings2(valvolor.DataClass adc_Plugin)
+    public PluginSettings(valvolor.DataClass adc_Plugin)
     {
         SetPlugin(adc_Plugin);
     }
@@ -53,7 +53,7 @@ internal sealed class PluginSettings2
     public bool ShowSettingsDialog()
     {
         bool flag = false;
-        if (!ValidateSettings(GetSettingsText()))
+        if (!LoadSettings(GetSettingsText()))
         {
             return flag;
         }
@@ -72,7 +72,7 @@ internal sealed class PluginSettings2
     /// Stores the text, then reads KeepExisting from it. A missing entry reads as false, and the
     /// method always returns true.
     /// </summary>
-    public bool ValidateSettings(string as_SettingsText)
+    public bool LoadSettings(string as_SettingsText)
     {
         bool flag = false;
         SetSettingsText(as_SettingsText);
