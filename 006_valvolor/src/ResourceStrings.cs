@@ -44,7 +44,7 @@ internal static class ResourceStrings
                     }
                     else
                     {
-                        s_SharedKey = s_Reader.ReadBytes((int)sharedKeyLength);
+                        s_SharedKey = s_Reader.ReadBytes(sharedKeyLength);
                     }
                     AssemblyName assemblyName;
                     try
@@ -65,7 +65,7 @@ internal static class ResourceStrings
                 }
 
                 int position = ai_Id ^ -917793008;
-                s_Reader.BaseStream.Position = (long)position;
+                s_Reader.BaseStream.Position = position;
 
                 byte[] key;
                 if (s_SharedKey != null)
@@ -89,7 +89,7 @@ internal static class ResourceStrings
                     }
                     else
                     {
-                        key = s_Reader.ReadBytes((int)keyLength);
+                        key = s_Reader.ReadBytes(keyLength);
                     }
                 }
 

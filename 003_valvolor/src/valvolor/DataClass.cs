@@ -280,7 +280,7 @@ namespace valvolor
                     rowRail["LRTypTill"] = _Substring(s, 40, 25);
                     rowRail["LRFrom"] = _Substring(s, 489, 13);
                     rowRail["LRH0fraga"] = _ConvertToDecimal(s, 138, 12);
-                    if (((decimal)rowRail["LRH0fraga"]) == 0)
+                    if ((decimal)rowRail["LRH0fraga"] == 0)
                         rowRail["LRH0fraga"] = 1; // fix för "nolldivision"...
                     rowRail["LRH0svar"] = _ConvertToDecimal(s, 193, 12);
                     rowRail["LRJ0cmps"] = _ConvertToDecimal(s, 205, 5);
@@ -288,7 +288,7 @@ namespace valvolor
                     rowRail["LRTakterTyp"] = _Substring(s, 439, 70);
                     rowRail["LRSkyltPv"] = _ConvertToDecimal(s, 439, 10);
                     rowRail["LRPh1"] = _ConvertToDecimal(s, 213, 12);
-                    if (((decimal)rowRail["LRPh1"]) == 0)
+                    if ((decimal)rowRail["LRPh1"] == 0)
                         rowRail["LRPh1"] = 1; // fix för "nolldivision"...
 
                     rowRail["LSDatum"] = rowRail["LRSid"];
