@@ -177,7 +177,7 @@ namespace valvolor
                 ErrorMessage = "Duplikalódó ajanlatok kitörlése sikertelen!";
                 return Result;
             }
-            //Törlési lista lekérése
+            //A választott TAJ lekérése
             valasztottTaj = olDupliSzures.Choice();
             Result = true;
 

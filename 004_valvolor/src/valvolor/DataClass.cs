@@ -49,8 +49,7 @@ namespace valvolor
         {
             get
             {
-                char[] SplitChars = { '.' };
-                string[] VersionParts = this.PluginVersion.Split(SplitChars);
+                string[] VersionParts = this.PluginVersion.Split('.');
                 return string.Format("{0}.{1}.{2}", VersionParts[0], VersionParts[1], VersionParts[2]);
             }
         }
